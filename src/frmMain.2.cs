@@ -12,6 +12,7 @@ using log4net;
 using CoolSoft.UI;
 
 using CrystalDecisions.CrystalReports.Engine;
+using static Garvevio.GUI.MainForm;
 
 namespace Garvevio
 {

@@ -9,9 +9,8 @@ using System.Management;
 using log4net;
 
 using Garvevio.Common;
-using Garvevio.DAL;
 using Garvevio.BAL;
-using Garvevio.BDS_Ctrl;
+using static Garvevio.GUI.MainForm;
 
 
 namespace Garvevio

@@ -7,6 +7,7 @@ using System.Data.Common;
 using System.Globalization;
 using System.Xml.Serialization;
 using log4net;
+using static Garvevio.GUI.MainForm;
 namespace Garvevio
 {
     public partial class frmMain : Form

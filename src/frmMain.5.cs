@@ -12,6 +12,7 @@ using Garvevio.BAL;
 using Garvevio.GUI;
 using Garvevio.XML;
 using System.Management;
+using static Garvevio.GUI.MainForm;
 
 namespace Garvevio
 {

@@ -6,22 +6,15 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using CoolSoft.UI;
 using Garvevio.Common;
-using Garvevio.Client;
 using log4net;
 using log4net.Config;
 using Garvevio;
+using static Garvevio.GUI.MainForm;
 
 namespace Garvevio
 {
     public partial class frmMain: Form
     {
-        private static object OrderCalc_LockObject = new object();
-
-        public static DateTime ServerDate = DateTime.Now;
-
-        public static enumPriceColorStyle ActivePriceColoringStyle = enumPriceColorStyle.TwoColors;
-        public static PriceColorStyle ActivePriceColors = new PriceColorStyleTwo();
-
         private void beforePriceIncrement(NumericUpDownEx source)
         {
             // With no symbol selected the increment is left as it was.

@@ -5,11 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Garvevio.Common;
-using Garvevio.VIPBL;
 using Garvevio.XML;
-using Garvevio.TBQueue;
-using Garvevio.Connection;
-using Garvevio.VIPBL.HelpingWebServices;
 using System.Configuration;
 using System.Threading;
 using Garvevio.GUI;
@@ -18,6 +14,7 @@ using CoolSoft.UI;
 using System.Security;
 using System.Xml.XPath;
 using log4net;
+using static Garvevio.GUI.MainForm;
  
 namespace Garvevio
 {

@@ -18,9 +18,9 @@ using System.Drawing.Printing;
 using System.Management;
 using System.Linq;
 using Garvevio.Common;
-using GlobalUtilities;
 using Garvevio.GUI;
 using System.Security.Cryptography;
+using static Garvevio.GUI.MainForm;
 
 namespace Garvevio
 {

@@ -13,7 +13,6 @@ using log4net;
 
 using Garvevio.BAL;
 using Garvevio.Common;
-using Garvevio.DAL;
 using Garvevio.Properties;
 namespace Garvevio.GUI
 {

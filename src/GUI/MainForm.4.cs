@@ -12,7 +12,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Garvevio.BAL;
 using Garvevio.Common;
-using Garvevio.GUI.Localization.GUI;
 
 namespace Garvevio.GUI
 {

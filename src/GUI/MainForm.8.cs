@@ -276,13 +276,13 @@ namespace Garvevio.GUI
 
         private void mnuCustDetails_Click(object sender, EventArgs e)
         {
-            frmCustomerDetails frm = new frmCustomerDetails(config, cboNinNum.Text);
+            frmCustomerDetailsNew frm = new frmCustomerDetailsNew(config, cboNinNum.Text);
             frm.Show();
         }
 
         private void mnuChangePwd_Click(object sender, EventArgs e)
         {
-            frmChangePassword frm = new frmChangePassword(this.config, this._LOGIN_DATE);
+            frmChangePasswordNew frm = new frmChangePasswordNew(this.config, this._LOGIN_DATE);
             frm.ShowDialog();
         }
 

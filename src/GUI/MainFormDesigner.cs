@@ -48,6 +48,14 @@ using Microsoft.Win32;
         string GetCMDF = "false";
         clsConfiguration config = new clsConfiguration();
 
+        internal static object OrderCalc_LockObject = new object();
+
+        public static DateTime ServerDate = DateTime.Now;
+
+        public static enumPriceColorStyle ActivePriceColoringStyle = enumPriceColorStyle.TwoColors;
+        public static PriceColorStyle ActivePriceColors = new PriceColorStyleTwo();
+
+
         private XML.XMLOrders xmlOrders1;
         private XML.XMLOrders sharedOrders = new XMLOrders();
 

@@ -11,7 +11,6 @@ using Dundas.Charting.WinControl;
 using log4net;
 using Garvevio.BAL;
 using Garvevio.Common;
-using Garvevio.Model;
 using Garvevio.Reports;
 using Garvevio.XML;
 

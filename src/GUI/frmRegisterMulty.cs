@@ -15,8 +15,6 @@ using System.Security.Cryptography ;
 using System.Resources ;
 using System.Net.Sockets ;
 using System.Runtime.CompilerServices ;
-using Garvevio.DAL;
-using Garvevio.BL;
 using Garvevio.Common;
 using Garvevio.XML;
 

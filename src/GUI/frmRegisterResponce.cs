@@ -14,8 +14,6 @@ using System.Resources ;
 using System.Globalization ;
 using System.Net.Sockets ;
 using System.Runtime.CompilerServices ;
-using Garvevio.DAL;
-using Garvevio.BL;
 using Garvevio.Common;
 using Garvevio.XML;
 
