@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Garvevio.Common;
+using Garvevio.Stubs;
+
+namespace Garvevio.Tests
+{
+    /// <summary>
+    /// Starts the order-server stand-in on a free loopback port, fresh from its seed, and points the
+    /// client's strURLOrder setting at it, so every clsConfiguration the program creates uses it.
+    /// </summary>
+    public sealed class TestServer : IDisposable
+    {
+        public readonly OrderServer Server = new OrderServer();
+        public readonly string Url;
+
+        public TestServer()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Server.Start(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
+            Url = "http://127.0.0.1:" + port + "/";
+            NameValueCollection settings = ConfigurationManager.AppSettings;
+            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
+            settings["strURLOrder"] = Url;
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal windows a job opens: message boxes are recorded and closed; other forms are
+    /// handed to the given action (which may click their buttons) and closed if still open.
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        private readonly Timer timer = new Timer();
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly Func<Form, bool> handle;
+
+        public Dialogs(Func<Form, bool> handle = null)
+        {
+            this.handle = handle;
+            foreach (Form open in Application.OpenForms)
+                seen.Add(open);
+            timer.Interval = 50;
+            timer.Tick += delegate { Answer(); };
+            timer.Start();
+        }
+
+        private void Answer()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Modal || seen.Contains(form) || !form.Visible)
+                    continue;
+                seen.Add(form);
+                if (form.GetType().Name.Contains("MessageBox"))
+                {
+                    Messages.Add(string.Join(" ", AllControls(form).Select(c => c.Text).Concat(new[] { form.Text })));
+                    form.DialogResult = DialogResult.OK;
+                }
+                else if (handle == null || !handle(form))
+                {
+                    form.Close();
+                }
+            }
+        }
+
+        public static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in AllControls(child))
+                    yield return grandChild;
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}
