@@ -700,7 +700,7 @@ namespace Garvevio.GUI
                 // The fourth argument is the starting price, taken here from the limit-up label.
                 // The refresh below runs after the modal dialog closes, so the balance and active
                 // tab show the order just entered.
-                frmOrderFromFlyNew selltr = new frmOrderFromFlyNew("بيع", cboSymbel.Text, this.cboShare.Text, this.lblLimitUp.Text, this.lblLimitUp.Text, this.lblLimitDown.Text, this.lblBalanceV.Text, this.cboNinNum.Text, this.config, this._LOGIN_DATE, this.lblLimitDown.Text, this.lblLimitUp.Text, this.getSharedOrders());
+                frmOrderFromFlyNew selltr = new frmOrderFromFlyNew(((ToolStripItem)sender).OwnerItem == menuItem5 ? "شراء" : "بيع", cboSymbel.Text, this.cboShare.Text, this.lblLimitUp.Text, this.lblLimitUp.Text, this.lblLimitDown.Text, this.lblBalanceV.Text, this.cboNinNum.Text, this.config, this._LOGIN_DATE, this.lblLimitDown.Text, this.lblLimitUp.Text, this.getSharedOrders());
                 selltr.ShowDialog();
                 // The list that matches the active tab is refilled: tab 0 holds the user's orders,
                 // any other tab the agent's list.
@@ -729,7 +729,7 @@ namespace Garvevio.GUI
                 }
                 // Same as menuItem2_Click, except the starting price is the Arabic market-price
                 // text.
-                frmOrderFromFlyNew selltr = new frmOrderFromFlyNew("بيع", this.cboSymbel.Text, this.cboShare.Text, "سعر السوق", this.lblLimitUp.Text, this.lblLimitDown.Text, this.lblBalanceV.Text, this.cboNinNum.Text, this.config, this._LOGIN_DATE, this.lblLimitDown.Text, this.lblLimitUp.Text, this.getSharedOrders());
+                frmOrderFromFlyNew selltr = new frmOrderFromFlyNew(((ToolStripItem)sender).OwnerItem == menuItem5 ? "شراء" : "بيع", this.cboSymbel.Text, this.cboShare.Text, "سعر السوق", this.lblLimitUp.Text, this.lblLimitDown.Text, this.lblBalanceV.Text, this.cboNinNum.Text, this.config, this._LOGIN_DATE, this.lblLimitDown.Text, this.lblLimitUp.Text, this.getSharedOrders());
                 selltr.ShowDialog();
                 this.funGetBalance();
                 //Fill Orders List
@@ -756,7 +756,7 @@ namespace Garvevio.GUI
                 }
                 // Same as menuItem2_Click, except the starting price is taken from the limit-down
                 // label.
-                frmOrderFromFlyNew selltr = new frmOrderFromFlyNew("بيع", this.cboSymbel.Text, this.cboShare.Text, this.lblLimitDown.Text, this.lblLimitUp.Text, this.lblLimitDown.Text, this.lblBalanceV.Text, this.cboNinNum.Text, this.config, this._LOGIN_DATE,this.lblLimitDown.Text,this.lblLimitUp.Text, this.getSharedOrders());
+                frmOrderFromFlyNew selltr = new frmOrderFromFlyNew(((ToolStripItem)sender).OwnerItem == menuItem5 ? "شراء" : "بيع", this.cboSymbel.Text, this.cboShare.Text, this.lblLimitDown.Text, this.lblLimitUp.Text, this.lblLimitDown.Text, this.lblBalanceV.Text, this.cboNinNum.Text, this.config, this._LOGIN_DATE,this.lblLimitDown.Text,this.lblLimitUp.Text, this.getSharedOrders());
                 selltr.ShowDialog();
                 this.funGetBalance();
                 //Fill Orders List
@@ -782,7 +782,7 @@ namespace Garvevio.GUI
                     return;
                 }
                 // Same as menuItem2_Click, except the starting price is the literal "-1".
-                frmOrderFromFlyNew selltr = new frmOrderFromFlyNew("بيع", this.cboSymbel.Text, this.cboShare.Text, "-1", this.lblLimitUp.Text, this.lblLimitDown.Text, this.lblBalanceV.Text, this.cboNinNum.Text, this.config, this._LOGIN_DATE, this.lblLimitDown.Text, this.lblLimitUp.Text, this.getSharedOrders());
+                frmOrderFromFlyNew selltr = new frmOrderFromFlyNew(((ToolStripItem)sender).OwnerItem == menuItem5 ? "شراء" : "بيع", this.cboSymbel.Text, this.cboShare.Text, "-1", this.lblLimitUp.Text, this.lblLimitDown.Text, this.lblBalanceV.Text, this.cboNinNum.Text, this.config, this._LOGIN_DATE, this.lblLimitDown.Text, this.lblLimitUp.Text, this.getSharedOrders());
                 selltr.ShowDialog();
                 this.funGetBalance();
                 //Fill Orders List

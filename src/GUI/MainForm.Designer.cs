@@ -892,21 +892,25 @@ namespace Garvevio.GUI {
             // 
             this.menuItem6.Name = "menuItem6";
             resources.ApplyResources(this.menuItem6, "menuItem6");
+            this.menuItem6.Click += new System.EventHandler(this.menuItem2_Click);
             // 
             // menuItem7
             // 
             this.menuItem7.Name = "menuItem7";
             resources.ApplyResources(this.menuItem7, "menuItem7");
+            this.menuItem7.Click += new System.EventHandler(this.menuItem3_Click);
             // 
             // menuItem8
             // 
             this.menuItem8.Name = "menuItem8";
             resources.ApplyResources(this.menuItem8, "menuItem8");
+            this.menuItem8.Click += new System.EventHandler(this.menuItem4_Click);
             // 
             // menuItem16
             // 
             this.menuItem16.Name = "menuItem16";
             resources.ApplyResources(this.menuItem16, "menuItem16");
+            this.menuItem16.Click += new System.EventHandler(this.menuItem15_Click);
             // 
             // tblPanelNewOrderMarketAndOrdersGrid
             // 
