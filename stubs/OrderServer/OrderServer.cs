@@ -359,7 +359,7 @@ namespace Garvevio.Stubs
             decimal reserved = Reserved(a.Nin, null);
             string yes = a.Credit > 0 ? "Y" : "N";
             string s = "<Response><BalDlsResponse>" + E("IsFundClient", yes) + E("IsActiveFundClient", yes) + E("isActive", "Y") + E("IsOrdersEnabled", "Y")
-                + E("CollectedBalance", Money(a.Cash)) + E("CashBalanceNotCollected", "0.00")
+                + E("CollectedBalance", Money(Math.Max(0, a.Cash))) + E("CashBalanceNotCollected", "0.00")
                 + E("CreditRatio", Money(a.Credit > 0 ? 100 : 0)) + E("FundedAmountInMarket", Money(Math.Max(0, reserved - Math.Max(0, a.Cash))));
             if (a.Credit > 0)
             {
