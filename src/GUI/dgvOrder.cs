@@ -76,7 +76,7 @@ namespace Garvevio.GUI
         catch { }
         try
         {
-            AcumTradingFees = order["AcumTradingFees"].ToString();
+            AcumTradingFees = order["AccumTradingFees"].ToString();
         }
         catch { }
         try
