@@ -127,7 +127,7 @@ namespace Garvevio.GUI
 			CurrentRequest += config.MSG_GET_ORDER_STATUS;
 			CurrentRequest += "</Srv>";
 			CurrentRequest += "<Message>";
-			CurrentRequest += "<GetOrdStatusRequest>";
+			CurrentRequest += "<OrdStatusRequest>";
 			CurrentRequest += "<SL_NO>";
 			CurrentRequest += strSL_NO;
 			CurrentRequest += "</SL_NO>";
@@ -143,7 +143,7 @@ namespace Garvevio.GUI
 			else
 				CurrentRequest += config.LNG_ARABIC;
 			CurrentRequest += "</Lang>";
-			CurrentRequest += "</GetOrdStatusRequest>";
+			CurrentRequest += "</OrdStatusRequest>";
 			CurrentRequest += "</Message>";
 			CurrentRequest += "<Version>";
 			CurrentRequest += config._VERSION_NUMBER;
