@@ -679,6 +679,7 @@ namespace Garvevio.GUI
                         }
                     }
                     string strError = "";
+                    XML.XMLOrders multyResult = null;
                     string strExpirationDate = cbOrderValidity.SelectedValue.ToString();
                     Garvevio.BAL.clsOrders objOrders = new Garvevio.BAL.clsOrders();
 
@@ -816,6 +817,7 @@ namespace Garvevio.GUI
                         // The confirm form reports failure through strReturn; an empty string
                         // means success.
                         strError = frmConfirm.strReturn;
+                        multyResult = frmConfirm.ordersResult;
                         #endregion
                     }
 
@@ -826,14 +828,16 @@ namespace Garvevio.GUI
                         return;
                     }
                     // The balance is refreshed and the form reset before the results are shown, so
-                    // the following searches see the new state.
+                    // the following searches see the new state. The reset clears the client
+                    // selection, so whether this was a multi-client order is taken before it.
+                    bool multyOrder = config.strXMLSelectedNin != "";
                     funGetBalance();
                     funNewOrder();
                     //if the order has saved successfully and multyinvestors is checked
-                    if (config.strXMLSelectedNin != "")
+                    if (multyOrder)
                     {
                         frmMultyOrdersResultNew frmShow =
-                            new frmMultyOrdersResultNew(config, getSharedOrders());
+                            new frmMultyOrdersResultNew(config, multyResult);
                         frmShow.ShowDialog();
                         funSearchMultyClient("false");
                     }

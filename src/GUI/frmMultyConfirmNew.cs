@@ -26,6 +26,8 @@ namespace Garvevio.GUI
         private string _LOGIN_DATE = "";
         private DateTime dtExpirationDate;
         public string strReturn = "";
+        // The per-client results of the save, for the result window.
+        public XML.XMLOrders ordersResult = new XML.XMLOrders();
 
         #endregion
 
@@ -152,12 +154,12 @@ namespace Garvevio.GUI
             {
                 // Needs the login response to hold a "LogResponse" table with at least one row,
                 // since InvestorType is read from row 0.
-                obj.SaveMultyOrders(config.MSG_SAVE_MULTIPLE_ORDER, strType,
+                ordersResult = (XML.XMLOrders)obj.SaveMultyOrders(config.MSG_SAVE_MULTIPLE_ORDER, strType,
                                     strSym, strCount, strSharePrice
                                     , strMKPrice, config.strLoginID,
                                       config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString(),
                                       config._VERSION_NUMBER, _LOGIN_DATE,
-                                      config, strOrderValidty, dtExpirationDate, strFixType40, strStopPrice99);
+                                      config, strOrderValidty, dtExpirationDate, strFixType40, strStopPrice99)[1];
             }
             catch (Exception ex)
             {

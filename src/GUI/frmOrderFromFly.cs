@@ -734,7 +734,7 @@ namespace Garvevio.GUI
 
 						if(config.strXMLSelectedNin != "")
 						{
-							frmMultyOrdersResult frmMultyOrdersResult = new frmMultyOrdersResult(config, ordersBag);
+							frmMultyOrdersResult frmMultyOrdersResult = new frmMultyOrdersResult(config, (XMLOrders)arlistResult[1]);
 							frmMultyOrdersResult.ShowDialog();
 						}
 

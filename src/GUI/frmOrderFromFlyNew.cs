@@ -251,7 +251,7 @@ namespace Garvevio.GUI
 
                     if (config.strXMLSelectedNin != "")
                     {
-                        frmMultyOrdersResult frmdlg = new frmMultyOrdersResult(config, ordersBag);
+                        frmMultyOrdersResult frmdlg = new frmMultyOrdersResult(config, (XMLOrders)ret[1]);
                         frmdlg.ShowDialog();
                     }
                 }
