@@ -954,7 +954,7 @@ namespace Garvevio {
                 return;
             }
             var investorType = config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString();
-            frmDailyTrades p_Daily = new frmDailyTrades(config, _LOGIN_DATE, cboNinNum.Visible, cboNinNum.Visible ? cboNinNum.Text : config.strCurrentNIN);
+            frmDailyTradesNew p_Daily = new frmDailyTradesNew(config, _LOGIN_DATE, cboNinNum.Visible, cboNinNum.Visible ? cboNinNum.Text : config.strCurrentNIN);
             if (investorType.ToLower() == "investor") p_Daily.chkAllNins.Visible = false;
             p_Daily.ShowDialog();
         }

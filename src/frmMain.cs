@@ -608,7 +608,7 @@ namespace Garvevio
                     {
                         // When the client box is hidden, the report uses the logged-in client's
                         // number instead.
-                        frmDailyTrades dlyTrades = new frmDailyTrades(config, _LOGIN_DATE, cboNinNum.Visible, cboNinNum.Visible == true ? cboNinNum.Text : config.strCurrentNIN);
+                        frmDailyTradesNew dlyTrades = new frmDailyTradesNew(config, _LOGIN_DATE, cboNinNum.Visible, cboNinNum.Visible == true ? cboNinNum.Text : config.strCurrentNIN);
 
                         if (investorType.ToLower() == "investor")
                             dlyTrades.chkAllNins.Visible = false;
