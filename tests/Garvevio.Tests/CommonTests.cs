@@ -45,11 +45,12 @@ namespace Garvevio.Tests
                 string reply = config.HTTP.send(config.strURLOrder, LoginRequest(config, "broker1", "brk123"), clsHTTP.HTTPMethod.HTTP_POST, false);
                 int first = reply.IndexOf("<Message>");
                 int last = reply.IndexOf("</Message>");
-                config.HTTP.XMLstrLogin(reply.Substring(first + 10, last - first - 10), config);
+                string payload = reply.Substring(first + 10, last - first - 10);
+                config.HTTP.XMLstrLogin(payload, config);
                 Assert.Equal("broker", config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"]);
                 Assert.Equal(3, config.g_loginResponse.Accounts.Rows.Count);
                 Assert.Equal("2001", config.g_loginResponse.Accounts[0]["NIN"]);
-                Assert.Equal("0", config.HTTP.XMLstr(reply.Remove(first, last - first), config.g_XMLResponse));
+                Assert.Equal("0", config.HTTP.XMLstr(reply.Replace(payload, "").Replace("<Message>", "").Replace("</Message>", ""), config.g_XMLResponse));
 
                 string refused = config.HTTP.send(config.strURLOrder, LoginRequest(config, "broker1", "wrong"), clsHTTP.HTTPMethod.HTTP_POST, false);
                 Assert.EndsWith(";4", config.HTTP.XMLstr(refused, config.g_XMLResponse));
