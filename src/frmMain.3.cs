@@ -49,7 +49,7 @@ namespace Garvevio
 
                     // In English, a cancel for several clients (strXMLSelectedNin set) asks for no
                     // confirmation. The Arabic branch always asks.
-                    if (config.CurrentLanguage == config.LNG_ENGLISH)
+                    if (config.CurrentLanguage == 2)
                     {
                         if (config.strXMLSelectedNin == "")
                         {
@@ -151,7 +151,7 @@ namespace Garvevio
                     strMSG += config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString();
                     strMSG += "</UserType>";
                     strMSG += "<Lang>";
-                    if (config.CurrentLanguage == config.LNG_ENGLISH) strMSG += config.LNG_ENGLISH; else strMSG += config.LNG_ARABIC;
+                    if (config.CurrentLanguage == 2) strMSG += config.LNG_ENGLISH; else strMSG += config.LNG_ARABIC;
                     strMSG += "</Lang>";
                     strMSG += ("</BRequest>");
                     strMSG += ("</Message>");
@@ -244,7 +244,7 @@ namespace Garvevio
                     strMSG += config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString();
                     strMSG += "</UserType>";
                     strMSG += "<Lang>";
-                    if (config.CurrentLanguage == config.LNG_ENGLISH) strMSG += config.LNG_ENGLISH; else strMSG += config.LNG_ARABIC;
+                    if (config.CurrentLanguage == 2) strMSG += config.LNG_ENGLISH; else strMSG += config.LNG_ARABIC;
                     strMSG += "</Lang>";
                     // Only FUND is requested here. The optional tags follow so the server can
                     // return the credit for the selected share.
@@ -409,7 +409,7 @@ namespace Garvevio
                     {
                         config.strCurrentNIN = cboNinNum.Text;
                         config.strCurrentNINName = cboName.Text;
-                        if (config.CurrentLanguage == config.LNG_ENGLISH)
+                        if (config.CurrentLanguage == 2)
                         {
                             config.strCurrentNINNameEnglish = cboName.Text;
                         }
@@ -666,7 +666,7 @@ namespace Garvevio
                         // All three combos share one DataTable, so they share one currency manager
                         // and stay on the same row.
                         this.cboName.DataSource = this.config.g_loginResponse.Tables["Accounts"];
-                        if (config.CurrentLanguage == config.LNG_ENGLISH)
+                        if (config.CurrentLanguage == 2)
                         {
                             this.cboName.DisplayMember = "Name_Eng";
                         }
