@@ -559,7 +559,7 @@ namespace Garvevio {
         }
 
         private void lnkChangePsw_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
-            frmChangePassword p_Print = new frmChangePassword(config, _LOGIN_DATE);
+            frmChangePasswordNew p_Print = new frmChangePasswordNew(config, _LOGIN_DATE);
             p_Print.ShowDialog();
         }
 
@@ -943,7 +943,7 @@ namespace Garvevio {
         }
 
         private void menuItem30_Click(object sender, System.EventArgs e) {
-            frmChangePassword p_Print = new frmChangePassword(config, _LOGIN_DATE);
+            frmChangePasswordNew p_Print = new frmChangePasswordNew(config, _LOGIN_DATE);
             p_Print.ShowDialog();
         }
 

@@ -671,7 +671,7 @@ namespace Garvevio
                 }
                 else if (e.Button.Tag.ToString().ToLower() == "customerdetails")
                 {
-                    frmCustomerDetails StatementAccountReportForm = new frmCustomerDetails(config, this.cboNinNum.Text);
+                    frmCustomerDetailsNew StatementAccountReportForm = new frmCustomerDetailsNew(config, this.cboNinNum.Text);
                     StatementAccountReportForm.Show();
                 }
             }

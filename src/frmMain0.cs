@@ -404,7 +404,7 @@ namespace Garvevio
 
         private void menuItem40_Click(object sender, System.EventArgs e)
         {
-            frmCustomerDetails frmCustDetails = new frmCustomerDetails(config, cboNinNum.Text);
+            frmCustomerDetailsNew frmCustDetails = new frmCustomerDetailsNew(config, cboNinNum.Text);
             frmCustDetails.Show();
         }
 
