@@ -56,6 +56,17 @@ namespace Garvevio.Tests
             return true;
         }
 
+        /// <summary>
+        /// Closes a main window without its Close handlers, which end the application (and, with
+        /// no message loop of Application.Run, crash Mono's WinForms).
+        /// </summary>
+        public static void Dismiss(Form form)
+        {
+            form.Hide();
+            form.Dispose();
+            Pump(200);
+        }
+
         /// <summary>Creates the main window, logging in through its login window, and shows it.</summary>
         public static MainForm OpenMainForm(string user, string password)
         {
