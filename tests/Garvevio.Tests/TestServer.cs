@@ -71,7 +71,9 @@ namespace Garvevio.Tests
                 seen.Add(form);
                 if (form.GetType().Name.Contains("MessageBox"))
                 {
-                    Messages.Add(string.Join(" ", AllControls(form).Select(c => c.Text).Concat(new[] { form.Text })));
+                    // Mono's message box draws its text itself and keeps it in msgbox_text.
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Messages.Add(text != null ? (string)text.GetValue(form) : string.Join(" ", AllControls(form).Select(c => c.Text)));
                     form.DialogResult = DialogResult.OK;
                 }
                 else if (handle == null || !handle(form))
