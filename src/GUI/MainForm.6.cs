@@ -127,10 +127,15 @@ namespace Garvevio.GUI
 			}
 
 			// Language 2 opens the English page; any other value opens the Arabic page.
+			// Without a browser to open it, Process.Start throws; the click then does nothing.
+			try
+			{
 			if(config.CurrentLanguage==2)
 				System.Diagnostics.Process.Start(webSite+"en");
 			else
 				System.Diagnostics.Process.Start(webSite+"ar");
+			}
+			catch (Exception ex) { Logger.Error(ex.Message); }
 		}
 
 		private void lnkWebsite_MouseEnter(object sender, System.EventArgs e)
@@ -145,10 +150,14 @@ namespace Garvevio.GUI
 
 		private void pictureBox1_Click(object sender, System.EventArgs e)
 		{
+			try
+			{
 			if(config.CurrentLanguage==2)
 				System.Diagnostics.Process.Start("http://www.brokerage.example/default_En.aspx");
 			else
 			    System.Diagnostics.Process.Start("http://www.brokerage.example/default.aspx");
+			}
+			catch (Exception ex) { Logger.Error(ex.Message); }
 		}
 
 		private void chkBtnTwoClrs_Click(object sender, System.EventArgs e)

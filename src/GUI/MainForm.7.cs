@@ -158,6 +158,12 @@ namespace Garvevio.GUI
 
         private void dgdCompanies_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            // The clicked row becomes the selected company (and a favourite), also before its
+            // context menu opens. An order being modified keeps its company.
+            DataGridView.HitTestInfo hti = dgdCompanies.HitTest(e.X, e.Y);
+            if (_SERIAL_NUMBER != "" || hti.RowIndex < 0) return;
+            dgdCompanies.CurrentCell = dgdCompanies.Rows[hti.RowIndex].Cells[hti.ColumnIndex];
+            funSelectCompany(hti.RowIndex);
         }
         
 
@@ -434,7 +440,7 @@ namespace Garvevio.GUI
                     }
                 }
                 string path = Application.StartupPath; ;
-                if (!path.EndsWith("\\")) { path += "\\"; }
+                if (!path.EndsWith(Path.DirectorySeparatorChar.ToString())) { path += Path.DirectorySeparatorChar; }
                 path += config.strCurrentNIN + "_favourites.txt";
                 if (File.Exists(path))
                 {
@@ -734,6 +740,16 @@ namespace Garvevio.GUI
                 }
             }
         }
+        private void menuItem19_Click(object sender, EventArgs e)
+        {
+            this.Hide();
+        }
+
+        private void menuItem20_Click(object sender, EventArgs e)
+        {
+            this.Show();
+        }
+
         private void tmrPrices_Tick(object sender, EventArgs e)
         {
             try
@@ -813,7 +829,7 @@ namespace Garvevio.GUI
             {
                 favList.Clear();
                 string path = Application.StartupPath; ;
-                if (!path.EndsWith("\\")) { path += "\\"; }
+                if (!path.EndsWith(Path.DirectorySeparatorChar.ToString())) { path += Path.DirectorySeparatorChar; }
                 path += config.strCurrentNIN + "_favourites.txt";
                 if (File.Exists(path))
                 {
@@ -891,6 +907,7 @@ namespace Garvevio.GUI
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
             Application.Exit();
         }
         #endregion

@@ -823,6 +823,7 @@ namespace Garvevio.GUI {
             this.dgdCompanies.ShowEditingIcon = false;
             this.dgdCompanies.ShowRowErrors = false;
             this.dgdCompanies.TabStop = false;
+            this.dgdCompanies.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgdCompanies_MouseDown);
             // 
             // clmCompany
             // 
@@ -2818,16 +2819,19 @@ namespace Garvevio.GUI {
             // 
             this.menuItem19.Index = 2;
             resources.ApplyResources(this.menuItem19, "menuItem19");
+            this.menuItem19.Click += new System.EventHandler(this.menuItem19_Click);
             // 
             // menuItem20
             // 
             this.menuItem20.Index = 3;
             resources.ApplyResources(this.menuItem20, "menuItem20");
+            this.menuItem20.Click += new System.EventHandler(this.menuItem20_Click);
             // 
             // menuItem21
             // 
             this.menuItem21.Index = 4;
             resources.ApplyResources(this.menuItem21, "menuItem21");
+            this.menuItem21.Click += new System.EventHandler(this.mnuExit_Click);
             // 
             // tmrMarketStatus
             // 
