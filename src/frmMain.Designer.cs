@@ -1524,8 +1524,12 @@ namespace Garvevio
             this.columnHeader43,
             this.columnHeader44,
             this.columnHeader45});
+            this.lstSharesInfo.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.lstSharesInfo.ContextMenu = this.ctxSharesInfo;
-            this.lstSharesInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstSharesInfo.Location = new System.Drawing.Point(4, 16);
+            this.lstSharesInfo.Size = new System.Drawing.Size(416, 112);
             this.lstSharesInfo.FullRowSelect = true;
             this.lstSharesInfo.GridLines = true;
             this.lstSharesInfo.MultiSelect = false;
