@@ -1902,8 +1902,9 @@ namespace Garvevio
             this.Name = "frmMain";
             this.Text = "نظام الأوامر";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            // frmMain_Closing, the twin of frmMain_Closed, is left unwired: Application.Exit while
+            // the form is closing crashes Mono (SIGSEGV); from Closed it exits cleanly.
             this.Closed += new System.EventHandler(this.frmMain_Closed);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmMain_Closing);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.frmMainKepPressed);
             this.Load += new System.EventHandler(this.frmMain_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.frmMain_Paint);
