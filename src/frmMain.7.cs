@@ -559,7 +559,7 @@ namespace Garvevio {
         }
 
         private void lnkChangePsw_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
-            frmChangePassword p_Print = new frmChangePassword(config, _LOGIN_DATE);
+            frmChangePasswordNew p_Print = new frmChangePasswordNew(config, _LOGIN_DATE);
             p_Print.ShowDialog();
         }
 
@@ -943,7 +943,7 @@ namespace Garvevio {
         }
 
         private void menuItem30_Click(object sender, System.EventArgs e) {
-            frmChangePassword p_Print = new frmChangePassword(config, _LOGIN_DATE);
+            frmChangePasswordNew p_Print = new frmChangePasswordNew(config, _LOGIN_DATE);
             p_Print.ShowDialog();
         }
 
@@ -954,7 +954,7 @@ namespace Garvevio {
                 return;
             }
             var investorType = config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString();
-            frmDailyTrades p_Daily = new frmDailyTrades(config, _LOGIN_DATE, cboNinNum.Visible, cboNinNum.Visible ? cboNinNum.Text : config.strCurrentNIN);
+            frmDailyTradesNew p_Daily = new frmDailyTradesNew(config, _LOGIN_DATE, cboNinNum.Visible, cboNinNum.Visible ? cboNinNum.Text : config.strCurrentNIN);
             if (investorType.ToLower() == "investor") p_Daily.chkAllNins.Visible = false;
             p_Daily.ShowDialog();
         }

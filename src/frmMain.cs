@@ -608,7 +608,7 @@ namespace Garvevio
                     {
                         // When the client box is hidden, the report uses the logged-in client's
                         // number instead.
-                        frmDailyTrades dlyTrades = new frmDailyTrades(config, _LOGIN_DATE, cboNinNum.Visible, cboNinNum.Visible == true ? cboNinNum.Text : config.strCurrentNIN);
+                        frmDailyTradesNew dlyTrades = new frmDailyTradesNew(config, _LOGIN_DATE, cboNinNum.Visible, cboNinNum.Visible == true ? cboNinNum.Text : config.strCurrentNIN);
 
                         if (investorType.ToLower() == "investor")
                             dlyTrades.chkAllNins.Visible = false;
@@ -671,7 +671,7 @@ namespace Garvevio
                 }
                 else if (e.Button.Tag.ToString().ToLower() == "customerdetails")
                 {
-                    frmCustomerDetails StatementAccountReportForm = new frmCustomerDetails(config, this.cboNinNum.Text);
+                    frmCustomerDetailsNew StatementAccountReportForm = new frmCustomerDetailsNew(config, this.cboNinNum.Text);
                     StatementAccountReportForm.Show();
                 }
             }
