@@ -1524,8 +1524,12 @@ namespace Garvevio
             this.columnHeader43,
             this.columnHeader44,
             this.columnHeader45});
+            this.lstSharesInfo.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.lstSharesInfo.ContextMenu = this.ctxSharesInfo;
-            this.lstSharesInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstSharesInfo.Location = new System.Drawing.Point(4, 16);
+            this.lstSharesInfo.Size = new System.Drawing.Size(416, 112);
             this.lstSharesInfo.FullRowSelect = true;
             this.lstSharesInfo.GridLines = true;
             this.lstSharesInfo.MultiSelect = false;
@@ -1898,8 +1902,9 @@ namespace Garvevio
             this.Name = "frmMain";
             this.Text = "نظام الأوامر";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            // frmMain_Closing, the twin of frmMain_Closed, is left unwired: Application.Exit while
+            // the form is closing crashes Mono (SIGSEGV); from Closed it exits cleanly.
             this.Closed += new System.EventHandler(this.frmMain_Closed);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmMain_Closing);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.frmMainKepPressed);
             this.Load += new System.EventHandler(this.frmMain_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.frmMain_Paint);
