@@ -20,13 +20,14 @@ namespace Garvevio.Common
         public string TickDirectionEqual;
     }
 
+    /// <summary>Down red, up green; an unchanged price keeps the white of the list.</summary>
     public class PriceColorStyleTwo : PriceColorStyle
     {
         public PriceColorStyleTwo()
         {
             TickDirectionUp = "#008000";
             TickDirectionDown = "#FF0000";
-            TickDirectionEqual = "#000000";
+            TickDirectionEqual = "#FFFFFF";
         }
     }
 

@@ -283,7 +283,7 @@ namespace Garvevio.GUI
         #endregion
         #region LoginNoPass
         /// <summary>
-        /// Password-less login. A success marks the config as logged in and disposes the form.
+        /// Password-less login. A success marks the config as logged in and closes the form.
         /// Failures clear both fields until the third attempt, which exits.
         /// </summary>
         private void LoginNoPass()
@@ -297,7 +297,7 @@ namespace Garvevio.GUI
                 if (this.funLoginStatusNoPass() == "0")
                 {
                     config.strLoged = "true";
-                    this.Dispose();
+                    this.Close();
                 }
                 else
                 {
@@ -344,7 +344,7 @@ namespace Garvevio.GUI
                 if (status == "0")
                 {
                     config.strLoged = "true";
-                    // On success the form is only hidden. The password-less path disposes it
+                    // On success the form is only hidden. The password-less path closes it
                     // instead.
                     this.Hide();
                 }
