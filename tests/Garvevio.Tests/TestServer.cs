@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -30,9 +29,11 @@ namespace Garvevio.Tests
             probe.Stop();
             Server.Start(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
             Url = "http://127.0.0.1:" + port + "/";
-            NameValueCollection settings = ConfigurationManager.AppSettings;
-            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
-            settings["strURLOrder"] = Url;
+            // Mono builds a new AppSettings collection from the loaded configuration at every read,
+            // so the setting is changed in that configuration.
+            object system = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Configuration loaded = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
+            loaded.AppSettings.Settings["strURLOrder"].Value = Url;
         }
 
         public void Dispose()
