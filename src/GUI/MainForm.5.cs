@@ -651,7 +651,7 @@ else
                 DataGridView dgOrders = null;
                 
 
-                    dgOrders = lstOrders;
+                    dgOrders = tabControl1.SelectedIndex == 0 ? lstOrders : lstOrdersByUser;
 
                 if (dgOrders.Rows.Count > 0 && intIndex <= dgOrders.Rows.Count)
                 {
@@ -710,6 +710,7 @@ else
                     string strSymbol = selectedOrder.Symbol;
 
                     cboShare.SelectedValue = selectedOrder.Symbol;
+                    cboSymbel.SelectedValue = selectedOrder.Symbol;
                     if (config.CurrentLanguage == 2)
                     {
                         cboSymbel.Text = cboShare.SelectedValue.ToString();
@@ -887,7 +888,7 @@ else
                     {
                         try
                         {
-                            string []arParts=selectedOrder.ExpirationDateTime.Split(new string[] { "/" }, StringSplitOptions.None);
+                            string []arParts=selectedOrder.ExpirationDateTime.Split(new string[] { "-" }, StringSplitOptions.None);
                             if (arParts.Length == 3)
                             {
                                 extraTermTemp = new DateTime(int.Parse(arParts[2]), int.Parse(arParts[1]), int.Parse(arParts[0]));

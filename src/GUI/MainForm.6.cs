@@ -227,7 +227,7 @@ namespace Garvevio.GUI
 
 				// Only the first tab loads the selected order into the form; on the other tab
 				// nothing is loaded, and a false result from the first tab stops the cancel.
-				if (iTabControlIndex == 0 && !funSelectOrder(lstOrders.SelectedRows[0].Index)) return;
+				if (!funSelectOrder((iTabControlIndex == 0 ? lstOrders : lstOrdersByUser).SelectedRows[0].Index)) return;
 
 				//This line add to prevent user from change company after select order.
 				cboSymbel.Enabled = false;

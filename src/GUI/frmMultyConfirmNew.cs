@@ -199,7 +199,7 @@ namespace Garvevio.GUI
 
             // Names and NINs are paired by position. The loop count comes from the name list, so
             // both lists must have the same number of entries.
-            for (short i = 0; i < strName.Split(new[] { ';' }).Length; i++)
+            for (short i = 0; i < strName.Split(new[] { ';' }).Length - 1; i++)
             {
                 NinNameList.Add(new NinNameInfo() { Nin = Ninsplit[i], Name = Namesplit[i] });
             }
