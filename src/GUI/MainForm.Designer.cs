@@ -2323,6 +2323,7 @@ namespace Garvevio.GUI {
             // 
             // chkAutoRefresh
             // 
+            this.chkAutoRefresh.Checked = true;
             resources.ApplyResources(this.chkAutoRefresh, "chkAutoRefresh");
             this.chkAutoRefresh.Name = "chkAutoRefresh";
             this.chkAutoRefresh.TabStop = false;
