@@ -158,6 +158,11 @@ namespace Garvevio.GUI
 
         private void dgdCompanies_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            // The grid shares its position with cboSymbel, which starts with no selection: a
+            // click on the row already current (the first) would otherwise select nothing.
+            int row = dgdCompanies.HitTest(e.X, e.Y).RowIndex;
+            if (row >= 0)
+                funSelectCompany(row);
         }
         
 

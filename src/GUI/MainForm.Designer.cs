@@ -823,6 +823,7 @@ namespace Garvevio.GUI {
             this.dgdCompanies.ShowEditingIcon = false;
             this.dgdCompanies.ShowRowErrors = false;
             this.dgdCompanies.TabStop = false;
+            this.dgdCompanies.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgdCompanies_MouseDown);
             // 
             // clmCompany
             // 
