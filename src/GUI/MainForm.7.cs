@@ -381,8 +381,9 @@ namespace Garvevio.GUI
                 // adjust search control panel
                 funSetCustomerSearchPanel();
 
-                System.Threading.Thread threadNewOrder = new Thread(new ThreadStart(funNewOrder));
-                threadNewOrder.Start();
+                // On the UI thread: Mono's controls, changed from another thread while the form is
+                // being shown, fail at random.
+                funNewOrder();
 
                 //Start: Change enuPriceColorStyle style
                 RegistryKey aKey = Registry.CurrentUser.OpenSubKey(@"Group\VIPOrders");

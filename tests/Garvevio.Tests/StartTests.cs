@@ -50,27 +50,6 @@ namespace Garvevio.Tests
         }
 
         [Fact]
-        public void BrokerLogsInAndSeesTheMarket()
-        {
-            using (new TestServer())
-            {
-                MainForm main = Harness.OpenMainForm("broker1", "brk123");
-                try
-                {
-                    clsConfiguration config = Harness.Get<clsConfiguration>(main, "config");
-                    Assert.Equal("true", config.strLoged);
-                    Assert.Equal("broker", config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"]);
-                    DataGridView companies = Harness.Get<DataGridView>(main, "dgdCompanies");
-                    Assert.Equal(5, companies.Rows.Count);
-                }
-                finally
-                {
-                    Harness.Dismiss(main);
-                }
-            }
-        }
-
-        [Fact]
         public void WrongPasswordShowsTheServersErrorAndTheLoginWindowStays()
         {
             using (new TestServer())
@@ -158,7 +137,7 @@ namespace Garvevio.Tests
         }
 
         [Fact]
-        public void BrokerPicksACustomerAndSeesTheirBalancePortfolioAndOrders()
+        public void BrokerSeesTheCompaniesAndACustomersBalancePortfolioAndOrders()
         {
             using (new TestServer())
             {
@@ -166,6 +145,11 @@ namespace Garvevio.Tests
                 try
                 {
                     clsConfiguration config = Harness.Get<clsConfiguration>(main, "config");
+                    Assert.Equal("broker", config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"]);
+                    DataGridView companies = Harness.Get<DataGridView>(main, "dgdCompanies");
+                    Assert.Equal(new[] { "بنك ألفا", "بيتا للاتصالات", "جاما للتأمين", "صندوق دلتا المتداول", "صكوك حكومية 2030" },
+                        companies.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue.ToString()).ToArray());
+                    Assert.Equal("ALFA", companies.Rows[0].Cells[1].FormattedValue);
                     Order(config, "BUY", "2002", "ALFA", 100, "17.00");
                     ComboBox nins = Harness.Get<ComboBox>(main, "cboNinNum");
                     Assert.Equal(new[] { "2001", "2002", "2003" }, nins.Items.Cast<DataRowView>().Select(r => r["NIN"].ToString()).ToArray());
