@@ -30,9 +30,11 @@ namespace Garvevio.Tests
             probe.Stop();
             Server.Start(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
             Url = "http://127.0.0.1:" + port + "/";
-            NameValueCollection settings = ConfigurationManager.AppSettings;
-            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
-            settings["strURLOrder"] = Url;
+            // Mono builds a new AppSettings collection on every read, from the configuration its
+            // config system keeps: the setting is changed there.
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Configuration config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
+            config.AppSettings.Settings["strURLOrder"].Value = Url;
         }
 
         public void Dispose()
