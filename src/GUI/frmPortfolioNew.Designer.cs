@@ -233,7 +233,7 @@ namespace Garvevio.GUI
             series1.BorderColor = System.Drawing.Color.FromArgb(64, 64, 64);
             series1.ChartType = "Pie";
             series1.CustomAttributes = "PieLabelStyle=Outside";
-            series1.Label = "#VALY{P2}  #AXISLABEL";
+            series1.Label = "#VALY{0.##} %  #AXISLABEL";
             series1.LabelFormat = "#0.## %";
             series1.LegendText = "#VALX";
             series1.MarkerSize = 9;

@@ -61,6 +61,7 @@ namespace Garvevio.GUI
             if (strType == "Multy")
             {
                 funFillCustomerNINandName();
+                strNIN = "";
                 strStart = "true";
                 chkAll.Visible = true;
             }
