@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -30,11 +29,19 @@ namespace Garvevio.Tests
             probe.Stop();
             Server.Start(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
             Url = "http://127.0.0.1:" + port + "/";
-            // Mono builds a new AppSettings collection on every read, from the configuration its
-            // config system keeps: the setting is changed there.
-            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            Configuration config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
-            config.AppSettings.Settings["strURLOrder"].Value = Url;
+            SetSetting("strURLOrder", Url);
+        }
+
+        /// <summary>
+        /// Changes an appSettings value for every clsConfiguration created after it. Mono's
+        /// ConfigurationManager.AppSettings hands out a fresh copy on each call, so the value is
+        /// changed in the loaded configuration behind it.
+        /// </summary>
+        public static void SetSetting(string key, string value)
+        {
+            object system = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Configuration loaded = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
+            loaded.AppSettings.Settings[key].Value = value;
         }
 
         public void Dispose()
