@@ -55,18 +55,23 @@ namespace Garvevio.Tests
             using (new TestServer())
             {
                 bool stayed = false;
-                string error = null;
+                string error = null, userError = null;
                 MainForm main;
                 using (new Dialogs(form =>
                 {
+                    ErrorProvider errors = Harness.Get<ErrorProvider>(form, "ErrorProvider1");
                     Harness.LogIn(form, "inv1", "wrong");
-                    error = Harness.Get<ErrorProvider>(form, "ErrorProvider1").GetError(Harness.Get<Label>(form, "lblPassword"));
+                    error = errors.GetError(Harness.Get<Label>(form, "lblPassword"));
                     stayed = form.Visible && Harness.Get<TextBox>(form, "txtPassword").Text == "";
+                    // An unknown user is flagged on the user name.
+                    Harness.LogIn(form, "nobody", "x");
+                    userError = errors.GetError(Harness.Get<Label>(form, "lblLogin"));
                     return Harness.LogIn(form, "inv1", "inv123");
                 }))
                     main = new MainForm();
                 Assert.Equal("كلمة المرور غير صحيحة", error);
                 Assert.True(stayed);
+                Assert.Equal("اسم المستخدم غير معروف", userError);
                 Assert.Equal("true", Harness.Get<clsConfiguration>(main, "config").strLoged);
                 main.Dispose();
             }
@@ -189,7 +194,7 @@ namespace Garvevio.Tests
                     Assert.Equal("100,000.0", Harness.Get<Label>(main, "lblBalanceV").Text);
                     // 1000 ALFA at 17.50 and 5000 BETA at 8.25.
                     Assert.Equal("58,750.0", Harness.Get<Label>(main, "lblPortfolioValue").Text);
-                    Assert.Equal(1, Harness.Get<TabControl>(main, "tabControl1").TabPages.Count);
+                    Assert.Single(Harness.Get<TabControl>(main, "tabControl1").TabPages);
                 }
                 finally
                 {
