@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Garvevio.BAL;
@@ -28,6 +29,10 @@ namespace Garvevio.Tests
                 finally
                 {
                     Harness.Dismiss(main);
+                    // Every symbol chosen joins the account's favourites, a file the program writes
+                    // at StartupPath + "\\" (beside the folder under Mono): removed for the next tests.
+                    foreach (string file in Directory.GetFiles(Path.GetDirectoryName(Application.StartupPath), "*_favourites.txt"))
+                        File.Delete(file);
                 }
             }
         }
@@ -39,13 +44,13 @@ namespace Garvevio.Tests
         }
 
         /// <summary>Fills the order panel as a user does: side, symbol, price type, amount, then the prices (typed, then left).</summary>
-        static List<string> Fill(MainForm main, string symbol, bool buy, decimal shares, decimal price, int priceType = 0, decimal trigger = 0)
+        static void Fill(MainForm main, string symbol, bool buy, decimal shares, decimal price, int priceType = 0, decimal trigger = 0)
         {
             Harness.Get<RadioButton>(main, buy ? "rdoBuy" : "rdoSell").Checked = true;
             Harness.Get<ComboBox>(main, "cboSymbel").SelectedValue = symbol;
             Harness.Get<ComboBox>(main, "cboPriceType").SelectedIndex = priceType;
             Harness.Get<NumericUpDown>(main, "cboSharesAmount").Value = shares;
-            using (Dialogs d = new Dialogs())
+            using (new Dialogs())
             {
                 if (trigger > 0)
                 {
@@ -59,7 +64,6 @@ namespace Garvevio.Tests
                     Harness.Call(main, "cboPrice_Leave", null, EventArgs.Empty);
                 }
                 Harness.Pump(100);
-                return d.Messages;
             }
         }
 
@@ -348,6 +352,43 @@ namespace Garvevio.Tests
             });
         }
 
+        [Fact]
+        public void QuickOrderForSeveralClientsShowsTheirResults()
+        {
+            Run("broker1", "brk123", main =>
+            {
+                using (new Dialogs(form =>
+                {
+                    Harness.Get<CheckedListBox>(form, "lstNins").SetItemChecked(2, true);
+                    Harness.Get<CheckedListBox>(form, "lstNins").SetItemChecked(1, true);
+                    Harness.Get<Button>(form, "btnContinue").PerformClick();
+                    return true;
+                }))
+                    Harness.Get<Button>(main, "btnMultyOrder").PerformClick();
+                DataGridView companies = Harness.Get<DataGridView>(main, "dgdCompanies");
+                companies.CurrentCell = companies.Rows[0].Cells[0];
+                Harness.Pump(200);
+                string[] results = null;
+                using (new Dialogs(form =>
+                {
+                    if (form is frmOrderFromFlyNew)
+                    {
+                        Harness.Get<NumericUpDown>(form, "cboSharesAmount").Value = 1000;
+                        form.BeginInvoke((Action)(() => Harness.Get<Button>(form, "btnSubmit").PerformClick()));
+                        return true;
+                    }
+                    results = Harness.Get<ListView>(form, "lstResult").Items.Cast<ListViewItem>()
+                        .Select(i => i.Text + "," + i.SubItems[1].Text + "," + i.SubItems[2].Text).ToArray();
+                    return false;
+                }))
+                    Harness.Get<ToolStripMenuItem>(main, "menuItem6").PerformClick();
+                // 1,000 ALFA at the upper limit (19.14) is more than 2003's 10,000 allows.
+                Assert.Equal(2, results.Length);
+                Assert.Equal("2002,مقبول,1001", results[0]);
+                Assert.StartsWith("2003,مرفوض,", results[1]);
+            });
+        }
+
         // ---------------------------------------------------------------- the rules they rest on
 
         [Fact]
@@ -356,6 +397,11 @@ namespace Garvevio.Tests
             Run("broker1", "brk123", main =>
             {
                 Func<string[]> figures = () => new[] { Text(main, "lblSharesPriceV"), Text(main, "lblCommisionV"), Text(main, "lblTotalPriceV") };
+                // Buy with all the balance (250,000): the most shares it covers with their commission.
+                Fill(main, "GAMA", true, 0, 42.00m);
+                using (new Dialogs())
+                    Harness.Get<Button>(main, "btnButAllAmount").PerformClick();
+                Assert.Equal(new[] { "249,606.00", "374.41", "249,980.41" }, figures());
                 // Shares: the configured rate, at least 30; a buy adds the commission, a sell takes it off.
                 Fill(main, "ALFA", true, 100, 17.00m);
                 Assert.Equal(new[] { "1,700.00", "30", "1,730.00" }, figures());
@@ -372,6 +418,24 @@ namespace Garvevio.Tests
                 Fill(main, "SUK30", false, 100, 99.50m);
                 Assert.Equal(new[] { "9,950.00", "9.95", "9,992.45" }, figures());
                 Assert.Equal("52.40", Text(main, "lblAccruedValueV"));
+            });
+        }
+
+        [Fact]
+        public void PriceTypesGoToTheServerAsTheirOrderKinds()
+        {
+            Run("inv1", "inv123", main =>
+            {
+                Fill(main, "ALFA", true, 10, 0, 1);
+                Send(main);
+                NewOrder(main);
+                Fill(main, "ALFA", false, 10, 0, 2, 17.00m);
+                Send(main);
+                NewOrder(main);
+                Fill(main, "ALFA", true, 10, 18.20m, 3, 18.00m);
+                Send(main);
+                // Kind (1 market, 3 stop, 4 stop-limit), trigger, price (-1 = market) and state: the market buy executed.
+                Assert.Equal(new[] { "1 0 -1 COMP", "3 17 -1 OPN", "4 18 18.2 OPN" }, Orders(main).Select(o => o.FixType + " " + o.StopPrice + " " + o.ShrPrc + " " + o.Status));
             });
         }
 
