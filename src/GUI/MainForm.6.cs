@@ -225,8 +225,8 @@ namespace Garvevio.GUI
 					return;
 				}
 
-				// Only the first tab loads the selected order into the form; on the other tab
-				// nothing is loaded, and a false result from the first tab stops the cancel.
+				// The order selected in the active tab's grid is loaded into the form; a false
+				// result stops the cancel.
 				if (!funSelectOrder((iTabControlIndex == 0 ? lstOrders : lstOrdersByUser).SelectedRows[0].Index)) return;
 
 				//This line add to prevent user from change company after select order.
