@@ -158,12 +158,11 @@ namespace Garvevio.GUI
 
         private void dgdCompanies_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            // The clicked row becomes the selected company (and a favourite), also before its
-            // context menu opens. An order being modified keeps its company.
-            DataGridView.HitTestInfo hti = dgdCompanies.HitTest(e.X, e.Y);
-            if (_SERIAL_NUMBER != "" || hti.RowIndex < 0) return;
-            dgdCompanies.CurrentCell = dgdCompanies.Rows[hti.RowIndex].Cells[hti.ColumnIndex];
-            funSelectCompany(hti.RowIndex);
+            // The grid shares its position with cboSymbel, which starts with no selection: a
+            // click on the row already current (the first) would otherwise select nothing.
+            int row = dgdCompanies.HitTest(e.X, e.Y).RowIndex;
+            if (row >= 0)
+                funSelectCompany(row);
         }
         
 
@@ -382,8 +381,9 @@ namespace Garvevio.GUI
                 // adjust search control panel
                 funSetCustomerSearchPanel();
 
-                System.Threading.Thread threadNewOrder = new Thread(new ThreadStart(funNewOrder));
-                threadNewOrder.Start();
+                // On the UI thread: Mono's controls, changed from another thread while the form is
+                // being shown, fail at random.
+                funNewOrder();
 
                 //Start: Change enuPriceColorStyle style
                 RegistryKey aKey = Registry.CurrentUser.OpenSubKey(@"Group\VIPOrders");

@@ -2324,6 +2324,7 @@ namespace Garvevio.GUI {
             // 
             // chkAutoRefresh
             // 
+            this.chkAutoRefresh.Checked = true;
             resources.ApplyResources(this.chkAutoRefresh, "chkAutoRefresh");
             this.chkAutoRefresh.Name = "chkAutoRefresh";
             this.chkAutoRefresh.TabStop = false;
