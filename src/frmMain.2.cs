@@ -475,6 +475,7 @@ namespace Garvevio
 
 
                         string strReturn = "";
+                        XML.XMLOrders multyResult = null;
 
                         string strOrderValidity = this.cbOrderValidity.SelectedValue.ToString();
 
@@ -626,6 +627,7 @@ namespace Garvevio
                             multyDlg.ShowDialog();
 
                             strReturn = multyDlg.strReturn;
+                            multyResult = multyDlg.ordersResult;
                         }
 
 
@@ -639,15 +641,17 @@ namespace Garvevio
 
                         // The balance is refreshed before the form is reset, then the client view
                         // is reloaded; a multi-client send first shows the per-client results.
+                        // The reset clears the client selection, so it is tested before it.
+                        bool multyOrder = config.strXMLSelectedNin != "";
                         funGetBalance();
 
 
                         funNewOrder();
 
 
-                        if (config.strXMLSelectedNin != "")
+                        if (multyOrder)
                         {
-                            frmMultyOrdersResult resultMultyDlg = new frmMultyOrdersResult(config, getSharedOrders());
+                            frmMultyOrdersResult resultMultyDlg = new frmMultyOrdersResult(config, multyResult);
                             resultMultyDlg.ShowDialog();
                             funSearchMultyClient("false");
                         }

@@ -50,6 +50,8 @@ namespace Garvevio.GUI
         private string strSharePrice = "";
         private string strMKPrice = "";
         public string strReturn = "";
+        // The per-client results of the save, for the result window.
+        public XML.XMLOrders ordersResult = new XML.XMLOrders();
         private string _LOGIN_DATE = "";
         private System.Windows.Forms.Label lblValidity;
         private System.Windows.Forms.Label lblValidityValue;
@@ -582,7 +584,7 @@ namespace Garvevio.GUI
             {
                 // Reading InvestorType needs at least one row in the LogResponse table. Because
                 // the read is inside the try, a missing row is caught like a failed save.
-                objTmpOrd.SaveMultyOrders(
+                ordersResult = (XML.XMLOrders)objTmpOrd.SaveMultyOrders(
                       config.MSG_SAVE_MULTIPLE_ORDER
                     , strType
                     , strSym
@@ -597,7 +599,7 @@ namespace Garvevio.GUI
                     , strOrderValidty
                     , dtExpirationDate
                     , strFixType40
-                    , strStopPrice99);
+                    , strStopPrice99)[1];
             }
             catch (System.Exception ex)
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -30,9 +29,19 @@ namespace Garvevio.Tests
             probe.Stop();
             Server.Start(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
             Url = "http://127.0.0.1:" + port + "/";
-            NameValueCollection settings = ConfigurationManager.AppSettings;
-            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
-            settings["strURLOrder"] = Url;
+            SetSetting("strURLOrder", Url);
+        }
+
+        /// <summary>
+        /// Changes an appSettings value for every clsConfiguration created after it. Mono's
+        /// ConfigurationManager.AppSettings hands out a fresh copy on each call, so the value is
+        /// changed in the loaded configuration behind it.
+        /// </summary>
+        public static void SetSetting(string key, string value)
+        {
+            object system = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Configuration loaded = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
+            loaded.AppSettings.Settings[key].Value = value;
         }
 
         public void Dispose()
