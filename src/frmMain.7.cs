@@ -962,7 +962,10 @@ namespace Garvevio {
         private void menuItem33_Click(object sender, System.EventArgs e) {
             if (config.strEnableReport == "False") {
                 System.Windows.Forms.MessageBox.Show(config.OutLangData("MSG9"));
+                return;
             }
+            frmStatementAccountReport p_Statement = new frmStatementAccountReport(config, _LOGIN_DATE, this, cboNinNum.Visible, cboNinNum.Visible ? cboNinNum.Text : config.strCurrentNIN);
+            p_Statement.Show();
         }
 
         private void menuItem34_Click(object sender, System.EventArgs e) {

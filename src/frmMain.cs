@@ -642,6 +642,11 @@ namespace Garvevio
                 {
                     if (config.strEnableReport == "False")
                     { MessageBox.Show(config.OutLangData("MSG9")); }
+                    else
+                    {
+                        frmStatementAccountReport StatementAccountReportForm = new frmStatementAccountReport(config, _LOGIN_DATE, this, cboNinNum.Visible, cboNinNum.Visible == true ? cboNinNum.Text : config.strCurrentNIN);
+                        StatementAccountReportForm.Show();
+                    }
                 }
                 else if (e.Button.Tag.ToString().ToLower() == "operationalstatement")
                 {

@@ -23,6 +23,15 @@ namespace Garvevio.GUI
 			dtpFrom.Value = DateTime.Now.AddMonths(-1);
 		}
 
+		private frmMain classic;
+
+		/// <summary>The statement opened from the classic main window, which has the same funding figures.</summary>
+		public frmStatementAccountReport(clsConfiguration inConfig, string strLoginDate, frmMain inMain, bool isBroker, string nin)
+			: this(inConfig, strLoginDate, (MainForm)null, isBroker, nin)
+		{
+			classic = inMain;
+		}
+
 		protected override void funShowReport()
 		{
 			XmlDocument resultDoc = funSend(config.MSG_GET_ACCOUNT_STATEMENT, "AccStmtRequest", "<NIN>" + cboNinNum.Text + "</NIN><FromDate>" + dtpFrom.Value.ToString("yyyy-MM-dd") + "</FromDate><ToDate>" + dtpTo.Value.ToString("yyyy-MM-dd") + "</ToDate>");
@@ -41,8 +50,8 @@ namespace Garvevio.GUI
 
 			string strTitle = this.Text + " - " + cboNinNum.Text;
 			// The main window's funding figures are those of its current client.
-			if (cboNinNum.Text == config.strCurrentNIN && main.isClientCanHaveFund())
-				strTitle += (english ? " - Actual funded: " : " - التمويل الفعلي: ") + main.getActualFunded();
+			if (cboNinNum.Text == config.strCurrentNIN && (main != null ? main.isClientCanHaveFund() : classic.isClientCanHaveFund()))
+				strTitle += (english ? " - Actual funded: " : " - التمويل الفعلي: ") + (main != null ? main.getActualFunded() : classic.getActualFunded());
 			funOpenReport(tbl, strTitle);
 		}
 	}
