@@ -1420,6 +1420,8 @@ namespace Garvevio
             this.lblShareCreditTitle.Visible = false;
             this.lblShareCredit.Location = new System.Drawing.Point(10, 284);
             this.lblShareCredit.Size = new System.Drawing.Size(98, 16);
+            // calculateShareCredit parses it before the first funding reply for a symbol fills it.
+            this.lblShareCredit.Text = "0.00";
             this.lblShareCredit.Visible = false;
             this.lblTotalPrice.Location = new System.Drawing.Point(330, 308);
             this.lblTotalPrice.Size = new System.Drawing.Size(92, 16);

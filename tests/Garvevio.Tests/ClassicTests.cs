@@ -412,5 +412,20 @@ namespace Garvevio.Tests
                 Assert.Equal("CMPArabCode", c.Get<ComboBox>("cboShare").DisplayMember);
             }
         }
+
+        [Fact]
+        public void FundedClientSeesTheSharesItsBalanceAndCreditBuy()
+        {
+            using (new TestServer())
+            using (var c = new Classic("credit1", "crd123"))
+            {
+                c.FillOrder(true, "ALFA", 100, 17.50m);
+                Harness.Call(c.Main, "cboPrice_Leave", null, EventArgs.Empty);
+                Assert.Empty(c.Messages);
+                // (20,000 cash + 0 share credit - 30 commission) / 17.50
+                Assert.True(c.Get<Label>("lblSharesNo").Visible);
+                Assert.Equal("1,141", c.Get<Label>("lblSharesNo").Text);
+            }
+        }
     }
 }
