@@ -86,6 +86,8 @@ namespace Garvevio
                     dataGridTextBoxColumn1.MappingName = "CMPArabCode";
                 }
                 //------------------------------
+                // Mono binds the column to its new MappingName only when the grid's source changes.
+                dgdCompanies.DataSource = null;
                 dgdCompanies.DataSource = config.g_Companies.Tables["Companies"];
                 // Clears the selection the binding makes, so no symbol is picked until the user
                 // chooses one.

@@ -404,12 +404,14 @@ namespace Garvevio.Tests
                 Assert.Equal("Send", c.Get<Button>("btnSend").Text);
                 Assert.Equal(RightToLeft.No, c.Main.RightToLeft);
                 Assert.Equal("CMPEngName", c.Get<ComboBox>("cboShare").DisplayMember);
+                Assert.Equal("ALFA", c.Get<DataGrid>("dgdCompanies")[0, 0]);
                 Assert.True(c.Main.Visible);
                 c.ClickMenu("mnuArabic");
                 Harness.Pump(500);
                 Assert.Equal("إرسال", c.Get<Button>("btnSend").Text);
                 Assert.Equal(RightToLeft.Yes, c.Main.RightToLeft);
                 Assert.Equal("CMPArabCode", c.Get<ComboBox>("cboShare").DisplayMember);
+                Assert.Equal("بنك ألفا", c.Get<DataGrid>("dgdCompanies")[0, 0]);
             }
         }
 
