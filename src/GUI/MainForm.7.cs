@@ -158,6 +158,11 @@ namespace Garvevio.GUI
 
         private void dgdCompanies_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            // The grid shares its position with cboSymbel, which starts with no selection: a
+            // click on the row already current (the first) would otherwise select nothing.
+            int row = dgdCompanies.HitTest(e.X, e.Y).RowIndex;
+            if (row >= 0)
+                funSelectCompany(row);
         }
         
 
@@ -376,8 +381,9 @@ namespace Garvevio.GUI
                 // adjust search control panel
                 funSetCustomerSearchPanel();
 
-                System.Threading.Thread threadNewOrder = new Thread(new ThreadStart(funNewOrder));
-                threadNewOrder.Start();
+                // On the UI thread: Mono's controls, changed from another thread while the form is
+                // being shown, fail at random.
+                funNewOrder();
 
                 //Start: Change enuPriceColorStyle style
                 RegistryKey aKey = Registry.CurrentUser.OpenSubKey(@"Group\VIPOrders");
