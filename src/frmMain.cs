@@ -71,8 +71,9 @@ namespace Garvevio
                 #endregion Language
                 funSetCustomerSearchPanel();
 
-                Thread tmpThrd1 = new Thread(new ThreadStart(funNewOrder));
-                tmpThrd1.Start();
+                // On the UI thread: Mono's controls, changed from another thread while the form is
+                // being shown, fail at random.
+                funNewOrder();
 
                 #region PRICE COLORING
                 // When the registry key or value is missing, ActivePriceColoringStyle stays at its
