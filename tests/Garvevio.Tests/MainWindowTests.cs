@@ -35,8 +35,11 @@ namespace Garvevio.Tests
         {
             DataGridView grid = Harness.Get<DataGridView>(main, "dgdCompanies");
             Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
-            Harness.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0));
-            Harness.Pump(200);
+            using (new Dialogs())
+            {
+                Harness.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0));
+                Harness.Pump(200);
+            }
         }
 
         static void Press(MainForm main, Keys key)
@@ -52,12 +55,14 @@ namespace Garvevio.Tests
                 MainForm main = Harness.OpenMainForm("broker1", "brk123");
                 Button send = Harness.Get<Button>(main, "btnSend");
                 ToolStripMenuItem file = Harness.Get<ToolStripMenuItem>(main, "mnuFile");
-                Harness.Get<ToolStripMenuItem>(main, "mnuEnglish").PerformClick();
+                using (new Dialogs())
+                    Harness.Get<ToolStripMenuItem>(main, "mnuEnglish").PerformClick();
                 Assert.Equal(RightToLeft.No, main.RightToLeft);
                 Assert.Equal(2, Harness.Get<clsConfiguration>(main, "config").CurrentLanguage);
                 Assert.Equal("Send", send.Text);
                 Assert.Equal("File", file.Text);
-                Harness.Get<ToolStripMenuItem>(main, "mnuArabic").PerformClick();
+                using (new Dialogs())
+                    Harness.Get<ToolStripMenuItem>(main, "mnuArabic").PerformClick();
                 Assert.Equal(RightToLeft.Yes, main.RightToLeft);
                 Assert.Equal("إرسال", send.Text);
                 Assert.Equal("ملف", file.Text);
@@ -71,8 +76,11 @@ namespace Garvevio.Tests
             using (new TestServer())
             {
                 MainForm main = Harness.OpenMainForm("inv1", "inv123");
-                Harness.Call(Harness.Get<CheckBox>(main, "chkBtnThreeClrs"), "OnClick", EventArgs.Empty);
-                Harness.Call(Harness.Get<CheckBox>(main, "chkBtnTwoClrs"), "OnClick", EventArgs.Empty);
+                using (new Dialogs())
+                {
+                    Harness.Call(Harness.Get<CheckBox>(main, "chkBtnThreeClrs"), "OnClick", EventArgs.Empty);
+                    Harness.Call(Harness.Get<CheckBox>(main, "chkBtnTwoClrs"), "OnClick", EventArgs.Empty);
+                }
                 Assert.Equal("TWO", Registry.CurrentUser.OpenSubKey(@"Group\VIPOrders").GetValue("PriceClrStyle"));
                 Harness.Dismiss(main);
                 // A new start begins with the static defaults.
@@ -95,6 +103,7 @@ namespace Garvevio.Tests
                 // GAMA's close is made equal to its last price: ALFA is up, BETA down, GAMA level.
                 object gama = Harness.Get<IDictionary>(server.Server, "instruments")["GAMA"];
                 gama.GetType().GetField("Close").SetValue(gama, gama.GetType().GetField("Last").GetValue(gama));
+                File.Delete(FavouritesFile("2001"));
                 MainForm main = Harness.OpenMainForm("broker1", "brk123");
                 try
                 {
@@ -102,10 +111,13 @@ namespace Garvevio.Tests
                     ClickCompany(main, 1);
                     ClickCompany(main, 2);
                     ListView favourites = Harness.Get<ListView>(main, "lstSharesInfo");
-                    Harness.Call(Harness.Get<CheckBox>(main, "chkBtnThreeClrs"), "OnClick", EventArgs.Empty);
-                    Assert.Equal(new[] { Color.Green, Color.Red, Color.Blue }, RowColours(favourites));
-                    Harness.Call(Harness.Get<CheckBox>(main, "chkBtnTwoClrs"), "OnClick", EventArgs.Empty);
-                    Assert.Equal(new[] { Color.Green, Color.Red, Color.White }, RowColours(favourites));
+                    using (new Dialogs())
+                    {
+                        Harness.Call(Harness.Get<CheckBox>(main, "chkBtnThreeClrs"), "OnClick", EventArgs.Empty);
+                        Assert.Equal(new[] { Color.Green, Color.Red, Color.Blue }, RowColours(favourites));
+                        Harness.Call(Harness.Get<CheckBox>(main, "chkBtnTwoClrs"), "OnClick", EventArgs.Empty);
+                        Assert.Equal(new[] { Color.Green, Color.Red, Color.White }, RowColours(favourites));
+                    }
                     // The market index fell: its sign is drawn in the down colour.
                     Assert.Equal(Color.Red.ToArgb(), Harness.Get<Label>(main, "lblChangePerSignV").ForeColor.ToArgb());
                 }
@@ -136,6 +148,7 @@ namespace Garvevio.Tests
         {
             using (new TestServer())
             {
+                File.Delete(FavouritesFile("1001"));
                 MainForm main = Harness.OpenMainForm("inv1", "inv123");
                 try
                 {
@@ -148,7 +161,8 @@ namespace Garvevio.Tests
 
                     favourites.SelectedIndices.Clear();
                     favourites.Items[0].Selected = true;
-                    Harness.Get<ToolStripMenuItem>(main, "menuItem11").PerformClick();
+                    using (new Dialogs())
+                        Harness.Get<ToolStripMenuItem>(main, "menuItem11").PerformClick();
                     Assert.Equal("BETA", symbol.SelectedValue);
                     Harness.Get<ToolStripMenuItem>(main, "menuItem10").PerformClick();
                     Assert.Equal(1, favourites.Items.Count);
@@ -168,6 +182,7 @@ namespace Garvevio.Tests
             using (new TestServer())
             {
                 File.WriteAllLines(FavouritesFile("2001"), new[] { "GAMA", "ALFA", "GAMA" });
+                File.Delete(FavouritesFile("1001"));
                 try
                 {
                     MainForm main = Harness.OpenMainForm("broker1", "brk123");
@@ -230,7 +245,8 @@ namespace Garvevio.Tests
                     Assert.True(change.Visible);
                     string session = config.g_loginResponse.Tables["LogResponse"].Rows[0]["SessionID"].ToString();
                     Harness.Get<ComboBox>(main, "cboNinNum").Text = "1001";
-                    change.PerformClick();
+                    using (new Dialogs())
+                        change.PerformClick();
                     Assert.Equal("1001", config.strLoginID);
                     Assert.NotEqual(session, config.g_loginResponse.Tables["LogResponse"].Rows[0]["SessionID"].ToString());
                     Assert.True(main.Visible);
