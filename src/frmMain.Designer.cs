@@ -369,7 +369,7 @@ namespace Garvevio
             favClosePriceIndex = 3;
             favTotalVolumeIndex = 1;
             string path = System.Windows.Forms.Application.StartupPath;
-            if (!path.EndsWith("\\")) { path += "\\"; }
+            if (!path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) { path += System.IO.Path.DirectorySeparatorChar; }
             path += config.strCurrentNIN + "_favourites.txt";
             if (System.IO.File.Exists(path))
             {

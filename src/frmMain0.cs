@@ -679,9 +679,9 @@ namespace Garvevio
                 // are not used, so the result depends only on the current rows.
                 favList.Clear();
                 string strFilename = System.Windows.Forms.Application.StartupPath;
-                if (!strFilename.EndsWith("\\"))
+                if (!strFilename.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
-                    strFilename += "\\";
+                    strFilename += System.IO.Path.DirectorySeparatorChar;
                 }
                 // There is one favourites file per investor, named after config.strCurrentNIN, in
                 // the application folder.

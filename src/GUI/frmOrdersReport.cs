@@ -99,7 +99,7 @@ namespace Garvevio.GUI
 			this.btnSubmit.BackColor = System.Drawing.Color.Gainsboro;
 			this.btnSubmit.Location = new System.Drawing.Point(170, 125);
 			this.btnSubmit.Name = "btnSubmit";
-			this.btnSubmit.Size = new System.Drawing.Size(75, 23);
+			this.btnSubmit.Size = new System.Drawing.Size(75, 30);
 			this.btnSubmit.TabIndex = 5;
 			this.btnSubmit.Text = "عـرض";
 			this.btnSubmit.UseVisualStyleBackColor = false;
@@ -111,7 +111,7 @@ namespace Garvevio.GUI
 			this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnClose.Location = new System.Drawing.Point(64, 125);
 			this.btnClose.Name = "btnClose";
-			this.btnClose.Size = new System.Drawing.Size(75, 23);
+			this.btnClose.Size = new System.Drawing.Size(75, 30);
 			this.btnClose.TabIndex = 6;
 			this.btnClose.Text = "خـروج";
 			this.btnClose.UseVisualStyleBackColor = false;
@@ -120,7 +120,7 @@ namespace Garvevio.GUI
 			// 
 			this.BackColor = System.Drawing.Color.WhiteSmoke;
 			this.CancelButton = this.btnClose;
-			this.ClientSize = new System.Drawing.Size(330, 160);
+			this.ClientSize = new System.Drawing.Size(330, 167);
 			this.Controls.Add(this.lblCustomerNumber);
 			this.Controls.Add(this.cboNinNum);
 			this.Controls.Add(this.chkAllNins);

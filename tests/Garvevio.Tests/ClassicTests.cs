@@ -26,7 +26,6 @@ namespace Garvevio.Tests
 
             public Classic(string user, string password)
             {
-                ForgetFavourites();
                 Dialogs = new Dialogs(form => Harness.LogIn(form, user, password) || Answer(form));
                 Main = new frmMain();
                 Main.Show();
@@ -85,17 +84,6 @@ namespace Garvevio.Tests
             {
                 Harness.Dismiss(Main);
                 Dialogs.Dispose();
-                ForgetFavourites();
-            }
-
-            /// <summary>
-            /// The favourites list is kept in a file per account, which the next test's main window
-            /// would load. The program names it as on Windows: its folder, a backslash, the account.
-            /// </summary>
-            static void ForgetFavourites()
-            {
-                foreach (string nin in new[] { "1001", "2001", "2002", "2003", "3001", "3002" })
-                    File.Delete(Application.StartupPath + "\\" + nin + "_favourites.txt");
             }
         }
 

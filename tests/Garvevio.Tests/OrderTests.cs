@@ -29,10 +29,6 @@ namespace Garvevio.Tests
                 finally
                 {
                     Harness.Dismiss(main);
-                    // Every symbol chosen joins the account's favourites, a file the program writes
-                    // at StartupPath + "\\" (beside the folder under Mono): removed for the next tests.
-                    foreach (string file in Directory.GetFiles(Path.GetDirectoryName(Application.StartupPath), "*_favourites.txt"))
-                        File.Delete(file);
                 }
             }
         }

@@ -30,6 +30,9 @@ namespace Garvevio.Tests
             Server.Start(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
             Url = "http://127.0.0.1:" + port + "/";
             SetSetting("strURLOrder", Url);
+            // A fresh seed goes with no favourites: the windows of earlier tests saved theirs per account.
+            foreach (string file in Directory.GetFiles(Application.StartupPath, "*_favourites.txt"))
+                File.Delete(file);
         }
 
         /// <summary>
