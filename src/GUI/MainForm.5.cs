@@ -688,9 +688,9 @@ else
                     config.strCurrentNIN = cboNinNum.SelectedValue.ToString();
                     config.strCurrentNINName = cboName.Text ;
 
-                    if (this.Name != "")
+                    if (config.strCurrentNINName != "")
                     {
-                        this.lblClientNameVV.Text = this.Name;
+                        this.lblClientNameVV.Text = config.strCurrentNINName;
                     }
 
                     this.intExeShares = decimal.Parse(selectedOrder.ExeShrs);

@@ -384,12 +384,12 @@ namespace Garvevio.GUI
 		#endregion
 
 		/// <summary>
-		/// Disposing the form also disposes timer1, which was created in components, so the refresh
-		/// stops with it.
+		/// Closing the modeless form disposes it and timer1, which was created in components, so the
+		/// refresh stops with it.
 		/// </summary>
 		private void btnClose_Click(object sender, System.EventArgs e)
 		{
-			this.Dispose();
+			this.Close();
 		}
 
 		/// <summary>

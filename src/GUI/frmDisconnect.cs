@@ -195,7 +195,7 @@ namespace Garvevio.GUI
                     }
                     else
                     {
-                        this.Dispose();
+                        this.Close();
                     }
                 }
             }
@@ -255,7 +255,7 @@ namespace Garvevio.GUI
             }
             else
             {
-                this.Dispose();
+                this.Close();
             }
             this.Cursor = Cursors.Default;
         }

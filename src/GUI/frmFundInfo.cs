@@ -47,7 +47,7 @@ namespace Garvevio.GUI
 
         private void btnClose_Click(object sender, System.EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void SetLanguage()

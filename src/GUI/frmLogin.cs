@@ -344,9 +344,8 @@ namespace Garvevio.GUI
                 if (status == "0")
                 {
                     config.strLoged = "true";
-                    // On success the form is only hidden. The password-less path closes it
-                    // instead.
-                    this.Hide();
+                    // On success the form is closed, as on the password-less path.
+                    this.Close();
                 }
                 else
                 {

@@ -29,6 +29,10 @@ namespace Garvevio.GUI
 			this.Text = config.OutLangData("frmMultyCancelConfirm");
 			this.btnContinue.Text = config.OutLangData("btnContinue");
 			this.btnClose.Text = config.OutLangData("btnClose");
+			if (config.CurrentLanguage == 2)
+			{
+				this.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			}
 			// An item belongs to one list only, so the columns and the items are copied.
 			if (inSelectedItems.Length > 0 && inSelectedItems[0].ListView != null)
 			{
@@ -111,7 +115,7 @@ namespace Garvevio.GUI
 			{
 				// One request covers every listed order.
 				string strResult = new clsOrders().CancelOrders(config, config.MSG_CANCEL_ORDERS, strMultySerial, config.strLoginID, config._VERSION_NUMBER, _LOGIN_DATE);
-				MessageBox.Show(strResult, "ارسال الامر الى السوق", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(strResult, config.OutLangData("SendToMarket"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			catch
 			{

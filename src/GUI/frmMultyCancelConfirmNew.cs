@@ -49,7 +49,7 @@ namespace Garvevio.GUI
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            base.Dispose();
+            base.Close();
         }
 
         private void btnContinue_Click(object sender, EventArgs e)
@@ -79,7 +79,7 @@ namespace Garvevio.GUI
                         }
                     }
                     MessageBox.Show(input, "ارسال الامر الى السوق", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    base.Dispose();
+                    base.Close();
                 }
             }
             catch

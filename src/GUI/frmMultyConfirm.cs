@@ -527,8 +527,8 @@ namespace Garvevio.GUI
         }
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
-            // Disposing closes the dialog without submitting anything.
-            this.Dispose();
+            // Closes the dialog without submitting anything.
+            this.Close();
         }
         private void frmMultyConfirm_Load(object sender, System.EventArgs e)
         {
@@ -610,9 +610,8 @@ namespace Garvevio.GUI
                     MessageBox.Show(config.OutLangData("ConnectionLost"));
                 }
             }
-            // The form is disposed whether or not the save succeeded, so confirming always closes
-            // the dialog.
-            this.Dispose();
+            // The form is closed whether or not the save succeeded.
+            this.Close();
             Cursor = Cursors.Default;
         }
     }

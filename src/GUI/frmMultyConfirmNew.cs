@@ -164,14 +164,14 @@ namespace Garvevio.GUI
             catch (Exception ex)
             {
                 // Matched case-insensitively. Any other exception gets no message, and the form is
-                // disposed whether or not the save succeeded.
+                // closed whether or not the save succeeded.
                 if (ex.Message.ToUpper() == "CONNECTIONLOST")
                 {
                     MessageBox.Show(config.OutLangData("ConnectionLost"));
                 }
             }
 
-            this.Dispose();
+            this.Close();
             Cursor = Cursors.Default;
         }
 

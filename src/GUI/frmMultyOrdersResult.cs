@@ -25,6 +25,17 @@ namespace Garvevio.GUI
 			InitializeComponent();
 			this.columnHeader1.Text = config.OutLangData("ConColumnHeader13");
 			this.btnClose.Text = config.OutLangData("btnClose");
+			if (config.CurrentLanguage > 0)
+			{
+				this.columnHeader2.Text = config.OutLangData("columnHeader3");
+				this.columnHeader3.Text = config.OutLangData("columnHeader10");
+				this.columnHeader4.Text = config.OutLangData("RejectReasonHeader");
+				this.Text = config.OutLangData("SendToMarket");
+			}
+			if (config.CurrentLanguage == 2)
+			{
+				this.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			}
 			foreach (DataRow row in orders.Tables["MultyOrders"].Rows)
 			{
 				ListViewItem lstItem = new ListViewItem(row["NIN"].ToString());

@@ -73,10 +73,10 @@ namespace Garvevio.GUI
 			lblSymbeleV.Text = strSymbyle;
 			lblShareV.Text = strCompanyName;
 
-			// Only the second character of strPrice decides the mode: a digit there means a fixed
+			// A digit as the first or second character of strPrice (a price, or "-1") means a fixed
 			// price, which locks the price box when it parses above zero; anything else switches
 			// to market price.
-			if (char.IsNumber(strPrice,1))
+			if (char.IsNumber(strPrice,0) || char.IsNumber(strPrice,1))
 			{
 				if (double.Parse(strPrice) > 0)
 				{
@@ -518,7 +518,7 @@ namespace Garvevio.GUI
 
 		private void btnClose_Click(object sender, System.EventArgs e)
 		{
-			this.Dispose();
+			this.Close();
 		}
 
 		private void frmOrderFromFly_Load(object sender, System.EventArgs e)
@@ -746,7 +746,7 @@ namespace Garvevio.GUI
 			}
 			// This is reached after a send attempt or any exception. The earlier returns leave the
 			// dialog open.
-			this.Dispose();
+			this.Close();
 		}
 
 		private void funCalculateOrderPrices()

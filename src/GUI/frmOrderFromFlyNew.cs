@@ -35,9 +35,9 @@ namespace Garvevio.GUI
             lblOrderTypeV.Text = strOrderType;
             lblSymbeleV.Text = strSymbyle;
             lblShareV.Text = strCompanyName;
-            // A price whose second character is not a digit opens the dialog in market mode. A
-            // positive price is locked into the box, and zero or less leaves the box editable.
-            if (Char.IsNumber(strPrice, 1) == true)  // is the value having a price ?
+            // A price with no digit as its first or second character opens the dialog in market mode.
+            // A positive price is locked into the box, and zero or less leaves the box editable.
+            if (Char.IsNumber(strPrice, 0) || Char.IsNumber(strPrice, 1))  // is the value having a price ?
             {
                 if (double.Parse(strPrice) > 0)      // do I have a price 
                 {
@@ -263,7 +263,7 @@ namespace Garvevio.GUI
             // This line is reached only after a send attempt, a failed field check or an
             // exception. The earlier returns keep the dialog open so the user can change the
             // order.
-            this.Dispose();
+            this.Close();
         }
 
         private bool funCheckFields()

@@ -32,6 +32,17 @@ namespace Garvevio.GUI
 			// The title is the "order status" menu text followed by " <type> <symbol>".
 			this.Text = config.OutLangData("menuItem28") + title;
 			this.btnClose.Text = config.OutLangData("btnClose");
+			if (config.CurrentLanguage > 0)
+			{
+				this.columnHeader1.Text = config.OutLangData("DateHeader");
+				this.columnHeader2.Text = config.OutLangData("columnHeader5");
+				this.columnHeader3.Text = config.OutLangData("columnHeader14");
+				this.columnHeader4.Text = config.OutLangData("columnHeader6");
+			}
+			if (config.CurrentLanguage == 2)
+			{
+				this.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			}
 		}
 
 		#region Windows Form Designer generated code
@@ -170,11 +181,11 @@ namespace Garvevio.GUI
 				}
 				// The order as in the orders lists, then one Exec element per execution.
 				XmlNode order = myDoc.GetElementsByTagName("Order").Item(0);
-				lblState.Text = "الـحـالـة : " + order["StateDesc"].InnerText + "\n"
-					+ "الـكـمـيـة : " + order["ShrsNo"].InnerText
-					+ "    الـمـنـفـذ : " + order["ExeShrs"].InnerText
-					+ "    الـمـتـبـقـي : " + order["RemShrs"].InnerText
-					+ "    مـتـوسـط الـسـعـر : " + order["AvgPrice"].InnerText;
+				lblState.Text = config.OutLangData("columnHeader3") + " : " + order["StateDesc"].InnerText + "\n"
+					+ config.OutLangData("ShareNO") + " : " + order["ShrsNo"].InnerText
+					+ "    " + config.OutLangData("columnHeader2") + " : " + order["ExeShrs"].InnerText
+					+ "    " + config.OutLangData("columnHeader1") + " : " + order["RemShrs"].InnerText
+					+ "    " + config.OutLangData("Average") + " : " + order["AvgPrice"].InnerText;
 				foreach (XmlNode exec in myDoc.GetElementsByTagName("Exec"))
 				{
 					ListViewItem lstItem = new ListViewItem(exec["TradeDate"].InnerText);

@@ -941,8 +941,8 @@ namespace Garvevio.GUI
 
         private void btnClose_Click(object sender, System.EventArgs e)
         {
-            // Disposing closes the window and releases the timer through components.
-            this.Dispose();
+            // Closing the modeless window disposes it, and the timer through components.
+            this.Close();
         }
 
         /// <summary>

@@ -174,7 +174,7 @@ namespace Garvevio.GUI
 		private void btnExit_Click(object sender, System.EventArgs e)
 		{
 			// Closes without touching ok, so the caller sees "false".
-			base.Dispose();
+			base.Close();
 		}
 
 		private void btnCont_Click(object sender, System.EventArgs e)
@@ -302,7 +302,7 @@ namespace Garvevio.GUI
 					}
 					ok = "true";
 					NIN = txtNIN.Text;
-					base.Dispose();
+					base.Close();
 				}
 			}
 			catch

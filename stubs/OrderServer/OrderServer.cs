@@ -272,7 +272,7 @@ namespace Garvevio.Stubs
         string Login(XmlDocument d, bool en, bool noPass)
         {
             string name = V(d, "UserName");
-            if (name == "")
+            if (name == "" && noPass)
             {
                 // The password-less request may carry its LoginNoPass data as escaped text in <Message>.
                 XmlDocument inner = new XmlDocument();

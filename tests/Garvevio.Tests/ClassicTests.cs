@@ -183,6 +183,7 @@ namespace Garvevio.Tests
                 Assert.Equal(2, results.Count);
                 Assert.Matches("^2001 [0-9]+$", results[0]);
                 Assert.Matches("^2002 [0-9]+$", results[1]);
+                Assert.True(c.Main.Enabled);
             }
         }
 
@@ -295,6 +296,7 @@ namespace Garvevio.Tests
                 Assert.Equal("50", row[8]);
                 Assert.Equal("15.66", row[7]);
                 Assert.Equal("2001", row[12]);
+                Assert.True(c.Main.Enabled);
             }
         }
 

@@ -215,6 +215,7 @@ namespace Garvevio.Tests
                 Assert.Equal("credit1", Harness.Get<clsConfiguration>(main, "config").strLoginID);
                 Assert.Equal("3001", Harness.Get<ComboBox>(main, "cboNinNum").Text);
                 Assert.True(main.Visible);
+                Assert.True(main.Enabled);
                 Harness.Dismiss(main);
             }
         }
@@ -300,7 +301,7 @@ namespace Garvevio.Tests
                         back = new OrderServer();
                         back.Start(new Uri(server.Url).Port, Seed);
                         Harness.Call(form, "btnConnect_Click", null, EventArgs.Empty);
-                        reconnected = form.IsDisposed;
+                        reconnected = !form.Visible;
                         return reconnected;
                     }))
                     {
@@ -310,6 +311,7 @@ namespace Garvevio.Tests
                     }
                     Assert.True(reconnected);
                     Assert.True(main.Visible);
+                    Assert.True(main.Enabled);
                     Assert.True(Harness.Get<Timer>(main, "tmrRefreshOrders").Enabled);
                 }
                 finally

@@ -149,6 +149,7 @@ namespace Garvevio.Tests
                 Assert.Equal(slNo, Harness.Get<string>(main, "_SERIAL_NUMBER"));
                 Assert.Equal(100, Harness.Get<NumericUpDown>(main, "cboSharesAmount").Value);
                 Assert.Equal(17.00m, Harness.Get<NumericUpDown>(main, "cboPrice").Value);
+                Assert.Equal("أحمد علي الكبيسي", Text(main, "lblClientNameVV"));
 
                 Fill(main, "ALFA", true, 200, 16.90m);
                 Assert.Contains(Lang(main, "UpdateOrder"), Assert.Single(Send(main)));
@@ -205,6 +206,38 @@ namespace Garvevio.Tests
                 Assert.Contains(Order(main, slNo).StateDesc, state);
                 Assert.Contains("100", state);
                 Assert.Equal(new[] { "100@8.25" }, execution);
+
+                // In English the window's texts follow.
+                string[] headers = null;
+                using (new Dialogs())
+                    Harness.Get<ToolStripMenuItem>(main, "mnuEnglish").PerformClick();
+                using (new Dialogs(form =>
+                {
+                    state = Text(form, "lblState");
+                    headers = Harness.Get<ListView>(form, "lstExecutions").Columns.Cast<ColumnHeader>().Select(c => c.Text).ToArray();
+                    return false;
+                }))
+                    Harness.Call(main, "menuItem24_Click", null, EventArgs.Empty);
+                Assert.StartsWith("Status : ", state);
+                Assert.Contains("Executed qty : 100", state);
+                Assert.Equal(new[] { "Date", "Time", "Volume", "Price" }, headers);
+            });
+        }
+
+        [Fact]
+        public void FundedClientsOrderIsSentWithoutAnErrorBox()
+        {
+            Run("credit1", "crd123", main =>
+            {
+                List<string> boxes;
+                using (Dialogs d = new Dialogs())
+                {
+                    Fill(main, "ALFA", true, 100, 17.00m);
+                    boxes = d.Messages.Concat(Send(main)).ToList();
+                }
+                Assert.DoesNotContain(boxes, box => box.StartsWith("error in block"));
+                dgvOrder order = Assert.Single(Orders(main));
+                Assert.Equal("3001 ALFA 100", order.NIN + " " + order.CmpCode + " " + order.ShrsNo);
             });
         }
 
@@ -286,6 +319,18 @@ namespace Garvevio.Tests
                 Assert.Equal("GAMA", order.CmpCode);
                 Assert.Equal("50", order.ShrsNo);
                 Assert.Equal("45.65", order.ShrPrc);
+                // The window that sent it is closed, so the main window takes the next one: BETA at
+                // its lower limit, a price below 10, stays a limit order at that price.
+                Assert.True(main.Enabled);
+                companies.CurrentCell = companies.Rows[1].Cells[0];
+                Harness.Pump(200);
+                using (new Dialogs(answer))
+                    Harness.Get<ToolStripMenuItem>(main, "menuItem8").PerformClick();
+                Assert.Equal(new[] { "شراء", "BETA", "7.470" }, seen);
+                Assert.True(main.Enabled);
+                order = Orders(main).Single(o => o.CmpCode == "BETA");
+                Assert.Equal("7.47", order.ShrPrc);
+                Assert.Equal("OPN", order.Status);
             });
         }
 
@@ -310,33 +355,38 @@ namespace Garvevio.Tests
         {
             Run("broker1", "brk123", main =>
             {
-                using (new Dialogs(form =>
+                // Twice: the confirmation window closes itself, and the main window takes the second.
+                for (int round = 0; round < 2; round++)
                 {
-                    CheckedListBox nins = Harness.Get<CheckedListBox>(form, "lstNins");
-                    nins.SetItemChecked(0, true);
-                    nins.SetItemChecked(1, true);
-                    Harness.Get<Button>(form, "btnContinue").PerformClick();
-                    return true;
-                }))
-                    Harness.Get<Button>(main, "btnMultyOrder").PerformClick();
-                Fill(main, "GAMA", true, 10, 42.00m);
-
-                string[] confirmed = null, results = null;
-                List<string> boxes = Send(main, form =>
-                {
-                    if (form is frmMultyConfirmNew)
+                    using (new Dialogs(form =>
                     {
-                        confirmed = Harness.Get<DataGridView>(form, "lstOrder").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["clmNin"].Value.ToString()).ToArray();
+                        CheckedListBox nins = Harness.Get<CheckedListBox>(form, "lstNins");
+                        nins.SetItemChecked(0, true);
+                        nins.SetItemChecked(1, true);
                         Harness.Get<Button>(form, "btnContinue").PerformClick();
                         return true;
-                    }
-                    results = Harness.Get<ListView>(form, "lstResult").Items.Cast<ListViewItem>()
-                        .Select(i => i.Text + "," + i.SubItems[1].Text + "," + i.SubItems[2].Text).ToArray();
-                    return false;
-                });
-                Assert.Empty(boxes);
-                Assert.Equal(new[] { "2001", "2002" }, confirmed);
-                Assert.Equal(new[] { "2001,مقبول,1001", "2002,مقبول,1002" }, results);
+                    }))
+                        Harness.Get<Button>(main, "btnMultyOrder").PerformClick();
+                    Fill(main, "GAMA", true, 10, 42.00m);
+
+                    string[] confirmed = null, results = null;
+                    List<string> boxes = Send(main, form =>
+                    {
+                        if (form is frmMultyConfirmNew)
+                        {
+                            confirmed = Harness.Get<DataGridView>(form, "lstOrder").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["clmNin"].Value.ToString()).ToArray();
+                            Harness.Get<Button>(form, "btnContinue").PerformClick();
+                            return true;
+                        }
+                        results = Harness.Get<ListView>(form, "lstResult").Items.Cast<ListViewItem>()
+                            .Select(i => i.Text + "," + i.SubItems[1].Text + "," + i.SubItems[2].Text).ToArray();
+                        return false;
+                    });
+                    Assert.Empty(boxes);
+                    Assert.Equal(new[] { "2001", "2002" }, confirmed);
+                    Assert.Equal(new[] { "2001,مقبول," + (1001 + 2 * round), "2002,مقبول," + (1002 + 2 * round) }, results);
+                    Assert.True(main.Enabled);
+                }
 
                 // The all-clients tab shows both on its next automatic refresh.
                 using (new Dialogs())
@@ -344,7 +394,7 @@ namespace Garvevio.Tests
                     Harness.Get<TabControl>(main, "tabControl1").SelectedIndex = 1;
                     Harness.Pump(4500);
                 }
-                Assert.Equal(new[] { "2001 GAMA 10", "2002 GAMA 10" }, Orders(main, "lstOrdersByUser").Select(o => o.NIN + " " + o.CmpCode + " " + o.ShrsNo).OrderBy(s => s));
+                Assert.Equal(new[] { "2001 GAMA 10", "2001 GAMA 10", "2002 GAMA 10", "2002 GAMA 10" }, Orders(main, "lstOrdersByUser").Select(o => o.NIN + " " + o.CmpCode + " " + o.ShrsNo).OrderBy(s => s));
             });
         }
 
@@ -353,6 +403,8 @@ namespace Garvevio.Tests
         {
             Run("broker1", "brk123", main =>
             {
+                using (new Dialogs())
+                    Harness.Get<ToolStripMenuItem>(main, "mnuEnglish").PerformClick();
                 using (new Dialogs(form =>
                 {
                     Harness.Get<CheckedListBox>(form, "lstNins").SetItemChecked(2, true);
@@ -364,7 +416,7 @@ namespace Garvevio.Tests
                 DataGridView companies = Harness.Get<DataGridView>(main, "dgdCompanies");
                 companies.CurrentCell = companies.Rows[0].Cells[0];
                 Harness.Pump(200);
-                string[] results = null;
+                string[] results = null, headers = null;
                 using (new Dialogs(form =>
                 {
                     if (form is frmOrderFromFlyNew)
@@ -375,13 +427,15 @@ namespace Garvevio.Tests
                     }
                     results = Harness.Get<ListView>(form, "lstResult").Items.Cast<ListViewItem>()
                         .Select(i => i.Text + "," + i.SubItems[1].Text + "," + i.SubItems[2].Text).ToArray();
+                    headers = Harness.Get<ListView>(form, "lstResult").Columns.Cast<ColumnHeader>().Select(c => c.Text).Concat(new[] { form.Text }).ToArray();
                     return false;
                 }))
                     Harness.Get<ToolStripMenuItem>(main, "menuItem6").PerformClick();
                 // 1,000 ALFA at the upper limit (19.14) is more than 2003's 10,000 allows.
                 Assert.Equal(2, results.Length);
-                Assert.Equal("2002,مقبول,1001", results[0]);
-                Assert.StartsWith("2003,مرفوض,", results[1]);
+                Assert.Equal("2002,Accepted,1001", results[0]);
+                Assert.StartsWith("2003,Rejected,", results[1]);
+                Assert.Equal(new[] { "Investor number", "Status", "Order no.", "Rejection reason", "Send the order to the market" }, headers);
             });
         }
 

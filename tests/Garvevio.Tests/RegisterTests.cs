@@ -98,6 +98,7 @@ namespace Garvevio.Tests
                 MainForm main = Harness.OpenMainForm("4001", "reg123");
                 Seen seen = new Seen();
                 AccountTests.Open(() => Harness.Call(main, "lblUpdate_LinkClicked", null, null), Register(seen, "4001", "reg123", new[] { "4001", "4003" }));
+                Assert.True(main.Enabled);
                 Harness.Dismiss(main);
                 Assert.Equal(new[] { "4001 فعال", "4002 غير فعال", "4003 فعال" }, seen.Answer);
                 Assert.Equal(new[] { "4001", "4003" }, ActiveAccounts("4001", "reg123"));

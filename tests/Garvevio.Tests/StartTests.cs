@@ -63,8 +63,8 @@ namespace Garvevio.Tests
                     Harness.LogIn(form, "inv1", "wrong");
                     error = errors.GetError(Harness.Get<Label>(form, "lblPassword"));
                     stayed = form.Visible && Harness.Get<TextBox>(form, "txtPassword").Text == "";
-                    // An unknown user is flagged on the user name.
-                    Harness.LogIn(form, "nobody", "x");
+                    // An unknown user, an empty name among them, is flagged on the user name.
+                    Harness.LogIn(form, "", "x");
                     userError = errors.GetError(Harness.Get<Label>(form, "lblLogin"));
                     return Harness.LogIn(form, "inv1", "inv123");
                 }))
