@@ -390,7 +390,6 @@ namespace Garvevio.GUI
 		{
 			frmPortfolioNew frm = new frmPortfolioNew(config, "Multy", this.cboNinNum.Text, this.cboName.Text,_LOGIN_DATE, this.lblColor.Text, this.lblBalanceV.Text);
 			frm.ShowDialog();
-			frm.Dispose();
 		}
 
 		private void lnkPortfolio_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
@@ -399,7 +398,6 @@ namespace Garvevio.GUI
 
 
 			frm.ShowDialog();
-			frm.Dispose();
 		}
 
 		private void lnkFundInfo_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)

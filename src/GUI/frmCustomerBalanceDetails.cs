@@ -384,12 +384,13 @@ namespace Garvevio.GUI
 		#endregion
 
 		/// <summary>
-		/// Closing the modeless form disposes it and timer1, which was created in components, so the
-		/// refresh stops with it.
+		/// Disposing the form also disposes timer1, which was created in components, so the refresh
+		/// stops with it.
 		/// </summary>
 		private void btnClose_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
+			this.Dispose();
 		}
 
 		/// <summary>

@@ -196,6 +196,7 @@ namespace Garvevio.GUI
                     else
                     {
                         this.Close();
+                        this.Dispose();
                     }
                 }
             }
@@ -256,6 +257,7 @@ namespace Garvevio.GUI
             else
             {
                 this.Close();
+                this.Dispose();
             }
             this.Cursor = Cursors.Default;
         }

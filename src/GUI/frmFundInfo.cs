@@ -48,6 +48,7 @@ namespace Garvevio.GUI
         private void btnClose_Click(object sender, System.EventArgs e)
         {
             Close();
+            Dispose();
         }
 
         private void SetLanguage()

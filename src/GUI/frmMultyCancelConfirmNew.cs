@@ -50,6 +50,7 @@ namespace Garvevio.GUI
         private void btnClose_Click(object sender, EventArgs e)
         {
             base.Close();
+            base.Dispose();
         }
 
         private void btnContinue_Click(object sender, EventArgs e)
@@ -80,6 +81,7 @@ namespace Garvevio.GUI
                     }
                     MessageBox.Show(input, "ارسال الامر الى السوق", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     base.Close();
+                    base.Dispose();
                 }
             }
             catch

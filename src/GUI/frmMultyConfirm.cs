@@ -527,8 +527,9 @@ namespace Garvevio.GUI
         }
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
-            // Closes the dialog without submitting anything.
+            // Disposing closes the dialog without submitting anything.
             this.Close();
+            this.Dispose();
         }
         private void frmMultyConfirm_Load(object sender, System.EventArgs e)
         {
@@ -610,8 +611,10 @@ namespace Garvevio.GUI
                     MessageBox.Show(config.OutLangData("ConnectionLost"));
                 }
             }
-            // The form is closed whether or not the save succeeded.
+            // The form is disposed whether or not the save succeeded, so confirming always closes
+            // the dialog.
             this.Close();
+            this.Dispose();
             Cursor = Cursors.Default;
         }
     }

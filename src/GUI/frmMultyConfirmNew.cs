@@ -164,7 +164,7 @@ namespace Garvevio.GUI
             catch (Exception ex)
             {
                 // Matched case-insensitively. Any other exception gets no message, and the form is
-                // closed whether or not the save succeeded.
+                // disposed whether or not the save succeeded.
                 if (ex.Message.ToUpper() == "CONNECTIONLOST")
                 {
                     MessageBox.Show(config.OutLangData("ConnectionLost"));
@@ -172,6 +172,7 @@ namespace Garvevio.GUI
             }
 
             this.Close();
+            this.Dispose();
             Cursor = Cursors.Default;
         }
 

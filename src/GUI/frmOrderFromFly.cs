@@ -519,6 +519,7 @@ namespace Garvevio.GUI
 		private void btnClose_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
+			this.Dispose();
 		}
 
 		private void frmOrderFromFly_Load(object sender, System.EventArgs e)
@@ -747,6 +748,7 @@ namespace Garvevio.GUI
 			// This is reached after a send attempt or any exception. The earlier returns leave the
 			// dialog open.
 			this.Close();
+			this.Dispose();
 		}
 
 		private void funCalculateOrderPrices()

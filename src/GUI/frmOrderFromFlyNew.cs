@@ -264,6 +264,7 @@ namespace Garvevio.GUI
             // exception. The earlier returns keep the dialog open so the user can change the
             // order.
             this.Close();
+            this.Dispose();
         }
 
         private bool funCheckFields()

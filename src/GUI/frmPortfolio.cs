@@ -941,8 +941,9 @@ namespace Garvevio.GUI
 
         private void btnClose_Click(object sender, System.EventArgs e)
         {
-            // Closing the modeless window disposes it, and the timer through components.
+            // Disposing closes the window and releases the timer through components.
             this.Close();
+            this.Dispose();
         }
 
         /// <summary>

@@ -577,9 +577,10 @@ namespace Garvevio.GUI
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            // Closing the modal window only hides it; its callers dispose it, and with it timer1,
-            // which was created with the components container.
+            // timer1 was created with the components container, so disposing the form also
+            // disposes the timer.
             Close();
+            Dispose();
         }
 
         /// <summary>

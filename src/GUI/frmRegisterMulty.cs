@@ -175,6 +175,7 @@ namespace Garvevio.GUI
 		{
 			// Closes without touching ok, so the caller sees "false".
 			base.Close();
+			base.Dispose();
 		}
 
 		private void btnCont_Click(object sender, System.EventArgs e)
@@ -303,6 +304,7 @@ namespace Garvevio.GUI
 					ok = "true";
 					NIN = txtNIN.Text;
 					base.Close();
+					base.Dispose();
 				}
 			}
 			catch

@@ -301,7 +301,7 @@ namespace Garvevio.Tests
                         back = new OrderServer();
                         back.Start(new Uri(server.Url).Port, Seed);
                         Harness.Call(form, "btnConnect_Click", null, EventArgs.Empty);
-                        reconnected = !form.Visible;
+                        reconnected = form.IsDisposed;
                         return reconnected;
                     }))
                     {

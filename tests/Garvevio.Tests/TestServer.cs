@@ -62,6 +62,7 @@ namespace Garvevio.Tests
         public readonly List<string> Messages = new List<string>();
         private readonly Timer timer = new Timer();
         private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly List<Form> answered = new List<Form>();
         private readonly Func<Form, bool> handle;
 
         public Dialogs(Func<Form, bool> handle = null)
@@ -81,6 +82,7 @@ namespace Garvevio.Tests
                 if (!form.Modal || seen.Contains(form) || !form.Visible)
                     continue;
                 seen.Add(form);
+                answered.Add(form);
                 if (form.GetType().Name.Contains("MessageBox"))
                 {
                     // Mono's message box draws its text itself and keeps it in msgbox_text.
@@ -105,10 +107,17 @@ namespace Garvevio.Tests
             }
         }
 
+        /// <summary>
+        /// Also disposes the answered windows that are closed: Mono finalizes a closed dialog still
+        /// tied to its owner on the finalizer thread, where it can fail and end the test process.
+        /// </summary>
         public void Dispose()
         {
             timer.Stop();
             timer.Dispose();
+            foreach (Form form in answered)
+                if (!form.Visible)
+                    form.Dispose();
         }
     }
 }
