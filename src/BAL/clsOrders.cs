@@ -467,9 +467,9 @@ namespace Garvevio.BAL
             CurrentRequest += strOrderValidity;
             CurrentRequest += "</OrdVald>";
             CurrentRequest += "<ExpirationDateTime>";
-            // Only the date part is sent. A custom format string uses the current thread culture's
-            // calendar, so the digits depend on that culture.
-            CurrentRequest += dExpirationDate.ToString("yyyyMMdd");
+            // Only the date part is sent. It is formatted with the invariant culture, so the
+            // Gregorian calendar is used whatever the current thread culture is.
+            CurrentRequest += dExpirationDate.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
             CurrentRequest += "</ExpirationDateTime>";
             CurrentRequest += "<UsrId>";
             CurrentRequest += strUserId;
@@ -604,7 +604,7 @@ namespace Garvevio.BAL
             CurrentRequest += strOrderValidity;
             CurrentRequest += "</OrdVald>";
             CurrentRequest += "<ExpirationDateTime>";
-            CurrentRequest += dExpirationDate.ToString("yyyyMMdd");
+            CurrentRequest += dExpirationDate.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
             CurrentRequest += "</ExpirationDateTime>";
             CurrentRequest += "<UsrId>";
             CurrentRequest += strUserId;
@@ -703,9 +703,9 @@ namespace Garvevio.BAL
         }
 
         /// <summary>
-        /// Amends the order identified by SL_NO. The outer catch swallows every exception,
-        /// including "ConnectionLost" and XML parse errors, so the caller gets the same "" as on
-        /// success.
+        /// Amends the order identified by SL_NO. "ConnectionLost" reaches the caller; the outer
+        /// catch turns every other exception, such as an XML parse error, into a newline followed
+        /// by the exception message, so it is not mistaken for the "" returned on success.
         /// </summary>
         public string UpdateOrder(clsConfiguration config, string strSrv, string strSL_NO,
                                                                              string strShrsNO, string strShrPrc, string strMkPrc,
@@ -754,7 +754,7 @@ namespace Garvevio.BAL
                 CurrentRequest += strOrderValidity;
                 CurrentRequest += "</OrdVald>";
                 CurrentRequest += "<ExpirationDateTime>";
-                CurrentRequest += dExpirationDate.ToString("yyyyMMdd");
+                CurrentRequest += dExpirationDate.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
                 CurrentRequest += "</ExpirationDateTime>";
                 CurrentRequest += "<UserId>";
                 CurrentRequest += strUserId;
@@ -805,8 +805,8 @@ namespace Garvevio.BAL
                     XmlDocument newRes = new XmlDocument();
                     newRes.XmlResolver = null;
                     newRes.LoadXml(strRes);
-                    // With ResCode 0, the reply must contain Done. If it does not, the
-                    // NullReferenceException is swallowed by the outer catch.
+                    // With ResCode 0, the reply must contain Done. If it does not, the outer
+                    // catch returns the NullReferenceException's message.
                     XmlNode nodedone = newRes.GetElementsByTagName("Done").Item(0);
                     string strdone = nodedone.InnerText;
 
@@ -817,8 +817,11 @@ namespace Garvevio.BAL
                     strRetMsg = "\n" + nodeRes2.InnerText;
                 }
             }
-            catch
+            catch (Exception exc)
             {
+                if (exc.Message == "ConnectionLost")
+                    throw;
+                strRetMsg = "\n" + exc.Message;
             }
             return strRetMsg;
         }
