@@ -61,10 +61,10 @@ namespace Garvevio.GUI
 						// Available money is the cash balance plus, for funded clients, the
 						// available credit. For example, 10,000.00 cash and 5,000.00 credit allow
 						// a buy total up to 15,000.00.
-						decimal d = decimal.Parse(lblBalanceV.Text);
+						decimal d;
+						decimal.TryParse(lblBalanceV.Text, out d);
 						// lblBalanceV is parsed before the "-----" test below, so a placeholder
-						// balance throws here and the outer catch ends the update with only a log
-						// entry.
+						// or blank balance counts as zero here.
 						if (ClientCanHaveFund)
 						{
 							d += decimal.Parse(txtAvCredit.Text);
@@ -187,13 +187,14 @@ namespace Garvevio.GUI
 							catch (Exception ex)
 							{
 								// A lost connection is reported by message text, not by exception
-								// type. Every failure leaves text7 empty, so the success path
-								// below still runs afterwards.
+								// type. Every failure ends the update here, so the success path
+								// below does not run.
 								if (ex.Message.ToUpper() == "CONNECTIONLOST")
 								{
 									MessageBox.Show(config.OutLangData("ConnectionLost"));
 								}
 								Logger.Error(ex.Message + Environment.NewLine + ex.StackTrace);
+								return;
 							}
 							// A non-empty reply is a server error message. An empty reply means
 							// success, and the form then reloads the balance, clears the order
