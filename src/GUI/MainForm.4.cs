@@ -40,13 +40,15 @@ namespace Garvevio.GUI
                 clsCompanies objCMP = new clsCompanies();
                 try
                 {
-                    // A failed details request is swallowed. The code below then reads whatever
-                    // CMPDetails and MarketData already hold. If CMPDetails has no rows, every
-                    // display string stays empty and compCode stays null.
+                    // A failed details request is logged and this refresh stops, so the data
+                    // CMPDetails and MarketData already hold is not shown for this share. If
+                    // CMPDetails has no rows, every display string stays empty and compCode stays null.
                     objCMP.getCompaniesDetails(config, strCompanyCode, true);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Logger.Error("Error in getting details for company:" + strCompanyCode + Environment.NewLine + ex.Message + Environment.NewLine + ex.StackTrace);
+                    return;
                 }
 
                 string limit_up = "";
@@ -103,15 +105,14 @@ namespace Garvevio.GUI
                             limit_down = config.g_Companies.Tables["CMPDetails"].Rows[0]["LimmitDown"].ToString();
                         }
                         // The NoLimit wording replaces a zero limit only when the NoLimit flag is
-                        // anything other than "n". The test is on the exact string "0". A limit of
-                        // 0 that went through the formatter above will not read "0", because the
-                        // formatted text carries decimals, so the replacement then does not
-                        // happen.
+                        // anything other than "n". The test is on the numeric value, so a limit of
+                        // 0 is caught whether or not it went through the formatter above.
                         if (noLimit.ToLower() != "n")
                         {
-                            if (limit_up == "0")
+                            decimal zeroLimit;
+                            if (decimal.TryParse(limit_up, out zeroLimit) && zeroLimit == 0)
                                 limit_up = config.OutLangData("NoLimit");
-                            if (limit_down == "0")
+                            if (decimal.TryParse(limit_down, out zeroLimit) && zeroLimit == 0)
                                 limit_down = config.OutLangData("NoLimit");
                         }
                         changeValue = config.g_Companies.Tables["CMPDetails"].Rows[0]["ChangeValue"].ToString();
@@ -375,6 +376,7 @@ namespace Garvevio.GUI
                             // share's index in favList matches its list row.
                             lstSharesInfo.Items.Add(favItem);
                             favList.Add(strCompanyCode);
+                            currentIndex = (short)(favList.Count - 1);
                             refreshFavourites(strCompanyCode, true, -1, false);
                             lstSharesInfo.EndUpdate();
                         }
@@ -444,16 +446,16 @@ namespace Garvevio.GUI
                                 }
                             }
                             // When the bid became the marker, parsing fails and t43 stays 0. The
-                            // bid cell then shows 0 formatted instead of the marker. A new row
-                            // shows the marker here instead.
+                            // bid cell then shows the marker itself, as a new row does.
                             decimal t43 = 0;
                             try
                             { t43 = decimal.Parse(t3); }
                             catch { }
                             bool doUseThreeDigit = clsServiceCaller.doUseThreeDigit(t43, PriceTickDirection.NONE);
-                            if (lstSharesInfo.Items[currentIndex].SubItems[6].Text != t43.ToString(doUseThreeDigit ? clsServiceCaller.threeDecimalFormats : clsServiceCaller.NumericTwoDecimal))
+                            string bidShown = (t3 == "MP" || t3 == "س.س") ? t3 : t43.ToString(doUseThreeDigit ? clsServiceCaller.threeDecimalFormats : clsServiceCaller.NumericTwoDecimal);
+                            if (lstSharesInfo.Items[currentIndex].SubItems[6].Text != bidShown)
                             {
-                                lstSharesInfo.Items[currentIndex].SubItems[6].Text = t43.ToString(doUseThreeDigit ? clsServiceCaller.threeDecimalFormats : clsServiceCaller.NumericTwoDecimal);
+                                lstSharesInfo.Items[currentIndex].SubItems[6].Text = bidShown;
                             }
                             else
                                 lstSharesInfo.Items[currentIndex].SubItems[6].BackColor = itemsubcolor;
@@ -510,9 +512,8 @@ namespace Garvevio.GUI
                         if (sameFocusedShare)
                         {
                             grpMarketDepth.Text = config.OutLangData("grpMarketDepth") + " - " + cboShare.Text;
-                            // currentIndex is 0 unless the share was already in favList when block
-                            // 1 ran. For a share that was just appended, row 0 is selected, not
-                            // the new row.
+                            // currentIndex points at the new last row when the share was just
+                            // appended.
                             lstSharesInfo.Items[currentIndex].Selected = true;
                             // Limits and the high and low prices are shown only when a symbol is
                             // picked in cboSymbel. calculateShareCredit runs after they are set.
