@@ -447,7 +447,7 @@ else
                         listShrdRD = objOrders.GetOrderByUser(config, config.MSG_GET_ORDERS_BY_USER, config.MSG_BY_DATE, dateTimePicker1.Value.ToString("yyyy-MM-dd"), "", config._VERSION_NUMBER,_LOGIN_DATE);
                     }
 
-                    setSharedOrders(xmldtOrders);
+                    setSharedOrders((XMLOrders)listShrdRD[1]);
                     
                 }
                 catch (Exception errorEx)
@@ -1032,7 +1032,7 @@ else
                         {
                             if (e.KeyCode == Keys.Back)
                             {
-                                cboNinNum.Text = cboNinNum.Text.Substring(1, cboNinNum.Text.Length - 1);
+                                cboNinNum.Text = cboNinNum.Text.Substring(0, cboNinNum.Text.Length - 1);
                             }
 
                             if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown || e.KeyCode == Keys.Home || e.KeyCode == Keys.End)
@@ -1064,7 +1064,7 @@ else
                                 {
                                     cboNinNum.SelectionStart = matchntext.Length - 1;
                                     cboNinNum.SelectionLength = matchntext.Length - 1;
-                                    cboNinNum.Text = cboNinNum.Text.Substring(1, cboNinNum.Text.Length - 1);
+                                    cboNinNum.Text = cboNinNum.Text.Substring(0, cboNinNum.Text.Length - 1);
                                 }
                             } while (!foundSymbo);
 
