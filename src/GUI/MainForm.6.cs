@@ -41,9 +41,9 @@ namespace Garvevio.GUI
 					//in order to keep the user possibility to navigate and delete text - ignore certain keys
 					if (e.KeyCode == Keys.Back)
 					{
-						// Backspace drops the first character of the text, not the last; the
-						// search below then runs on what is left.
-						cboName.Text = this.cboName.Text.Substring(1,this.cboName.Text.Length - 1);
+						// Backspace drops the last character of the text as well; the search
+						// below then runs on what is left.
+						cboName.Text = this.cboName.Text.Substring(0, this.cboName.Text.Length - 1);
 					}
 					if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown || e.KeyCode == Keys.Home || e.KeyCode == Keys.End)
 					{
@@ -52,7 +52,7 @@ namespace Garvevio.GUI
 					// The list of selected order serial numbers is reset on every key that reaches
 					// the search.
 					config.ordersSLNO = new List<string>();
-					// Loops until a match is found: each miss drops the first character of the
+					// Loops until a match is found: each miss drops the last character of the
 					// text, and a text of one character or none ends by selecting item 0, so the
 					// loop always ends.
 					do
@@ -87,9 +87,9 @@ namespace Garvevio.GUI
 							this.cboName.SelectionStart = findString.Length - 1;
 							this.cboName.SelectionLength = findString.Length - 1;
 
-							// On a miss the first character is removed, not the last, so the
-							// search narrows from the left side of the typed text.
-							cboName.Text = this.cboName.Text.Substring(1, this.cboName.Text.Length - 1);
+							// On a miss the last character is removed, so the search narrows
+							// to a shorter prefix of the typed text.
+							cboName.Text = this.cboName.Text.Substring(0, this.cboName.Text.Length - 1);
 						}
 					}
 					while ( !goodString);
@@ -336,16 +336,21 @@ namespace Garvevio.GUI
 				string returnValue = "";
 				try
 				{
-					// If the call throws, returnValue stays empty and the code below takes the
-					// success path, refreshing the form as if the cancel worked.
+					// If the call throws a connection-lost error, returnValue stays empty and the
+					// code below takes the success path, refreshing the form as if the cancel worked.
 					returnValue = objOrder.CancelOrder(config, config.MSG_CANCEL_ORDER, _SERIAL_NUMBER, config.strLoginID, config._VERSION_NUMBER, _LOGIN_DATE);
 				}
 				catch (Exception ex)
 				{
-					// Only a connection-lost message is reported; any other exception is ignored.
+					// A connection-lost message is reported here; any other exception's message is
+					// kept as the error to show below.
 					if ( ex.Message.ToUpper() == "CONNECTIONLOST")
 					{
 						MessageBox.Show(config.OutLangData("ConnectionLost"));
+					}
+					else
+					{
+						returnValue = ex.Message;
 					}
 				}
 
@@ -492,7 +497,7 @@ namespace Garvevio.GUI
 					//in order to keep the user possibility to navigate and delete text - ignore certain keys
 					if (e.KeyCode == Keys.Back)
 					{
-						cboSymbel.Text = this.cboSymbel.Text.Substring(1,this.cboSymbel.Text.Length - 1);
+						cboSymbel.Text = this.cboSymbel.Text.Substring(0, this.cboSymbel.Text.Length - 1);
 					}
 					if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown || e.KeyCode == Keys.Home || e.KeyCode == Keys.End)
 					{
@@ -532,7 +537,7 @@ namespace Garvevio.GUI
 							this.cboSymbel.SelectionStart = findString.Length - 1;
 							this.cboSymbel.SelectionLength = findString.Length - 1;
 
-							cboSymbel.Text = this.cboSymbel.Text.Substring(1, this.cboSymbel.Text.Length - 1);
+							cboSymbel.Text = this.cboSymbel.Text.Substring(0, this.cboSymbel.Text.Length - 1);
 						}
 					}
 					while (goodString == false);
@@ -655,7 +660,7 @@ namespace Garvevio.GUI
 					//in order to keep the user possibility to navigate and delete text - ignore certain keys
 					if (e.KeyCode == Keys.Back)
 					{
-						cboShare.Text = this.cboShare.Text.Substring(1,this.cboShare.Text.Length - 1);
+						cboShare.Text = this.cboShare.Text.Substring(0, this.cboShare.Text.Length - 1);
 					}
 					if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown || e.KeyCode == Keys.Home || e.KeyCode == Keys.End)
 					{
@@ -692,7 +697,7 @@ namespace Garvevio.GUI
 							this.cboShare.SelectionStart = findString.Length - 1;
 							this.cboShare.SelectionLength = findString.Length - 1;
 
-							cboShare.Text = this.cboShare.Text.Substring(1, this.cboShare.Text.Length - 1);
+							cboShare.Text = this.cboShare.Text.Substring(0, this.cboShare.Text.Length - 1);
 						}
 					}
 					while (goodString == false);
