@@ -82,9 +82,9 @@ namespace Garvevio.GUI
                     return;
                 }
 
-                if ((cboPrice.Value > decimal.Parse(prcMax)) || (cboPrice.Value < decimal.Parse(prcMin)))
+                if ((char.IsNumber(prcMax, 0) && cboPrice.Value > decimal.Parse(prcMax)) || (char.IsNumber(prcMin, 0) && cboPrice.Value < decimal.Parse(prcMin)))
                 {
-                    if (cboPrice.Value > decimal.Parse(prcMax))
+                    if (char.IsNumber(prcMax, 0) && cboPrice.Value > decimal.Parse(prcMax))
                     {
                         DataRow compDetails = getCompanyRow(cboSymbel.Text);
                         if (compDetails != null)
@@ -107,8 +107,8 @@ namespace Garvevio.GUI
                     else
                     {
                         MessageBox.Show(config.OutLangData("MSG26"));
+                        return;
                     }
-                    return;
                 }
             }
             DoRoundingThePrice(cboPrice);
@@ -455,6 +455,8 @@ namespace Garvevio.GUI
                         bool addLast = false;
                         lstSharesInfo.BeginUpdate();
                         string totalVol = "", lastPrice = "", changeValue = "", changePrc = "", trend = "", bestAsk = "", bestBid = "", cLosePrice = "";
+                        try
+                        {
                         foreach (string comp in allFavourites)
                         {
                             Logger.Debug("File favourites company:" + comp);
@@ -634,7 +636,11 @@ namespace Garvevio.GUI
                                 cnt++;
                             }
                         }
-                        lstSharesInfo.EndUpdate();
+                        }
+                        finally
+                        {
+                            lstSharesInfo.EndUpdate();
+                        }
                     }
                 }
             }
@@ -884,8 +890,7 @@ namespace Garvevio.GUI
                 funSearchClient();
                 pnlColored.Enabled = true;
 
-                System.Threading.Thread threadCalculateOrderPrices = new Thread(new ThreadStart(funCalculateOrderPrices));
-                threadCalculateOrderPrices.Start();
+                BeginInvoke(new MethodInvoker(funCalculateOrderPrices));
                 
                 rdoSell.Focus();
                 changeOrderType(true);
