@@ -611,8 +611,10 @@ namespace Garvevio.GUI
 
                     // Affordability uses cash plus available credit for financed clients. It is
                     // enforced only when strCredit is "true", only for buys, and only when the
-                    // balance is not the "-----" placeholder.
-                    decimal dblBalance = decimal.Parse(lblBalanceV.Text);
+                    // balance is not the "-----" placeholder. A placeholder or blank balance
+                    // counts as zero here.
+                    decimal dblBalance;
+                    decimal.TryParse(lblBalanceV.Text, out dblBalance);
                     if (ClientCanHaveFund)
                     {
                         dblBalance += decimal.Parse(txtAvCredit.Text);
@@ -745,10 +747,14 @@ namespace Garvevio.GUI
                         catch (System.Exception ex)
                         {
                             // A "CONNECTIONLOST" message gets a localized notice. The error string
-                            // stays empty, so the form refreshes as if the order had been saved.
+                            // is set, so the form is not reset or refreshed.
                             if (ex.Message.ToUpper() == "CONNECTIONLOST")
                             {
-                                MessageBox.Show(config.OutLangData("ConnectionLost"));
+                                strError = config.OutLangData("ConnectionLost");
+                            }
+                            else
+                            {
+                                strError = ex.Message;
                             }
                             Logger.Error(ex.Message + System.Environment.NewLine + ex.StackTrace);
 
