@@ -83,7 +83,7 @@ namespace Garvevio.GUI
 
         public void funChangePassword(clsConfiguration config)
         {
-            // Any exception here ends the attempt without a message, including bad XML, a missing
+            // Any exception here ends the attempt with the MSG21 message, including bad XML, a missing
             // login row and send errors, and the dialog stays open.
             try
             {
@@ -185,7 +185,7 @@ namespace Garvevio.GUI
                 {
                     // Only a reply whose first character is not a digit is read as XML; a reply
                     // starting with a digit shows no message, and an empty reply throws and is
-                    // swallowed below.
+                    // reported below.
                     XmlDocument XmlDoc = new XmlDocument();
                     XmlDoc.LoadXml(response);
                     // If there is no ResCode element, no message is shown.
@@ -207,6 +207,7 @@ namespace Garvevio.GUI
             }
             catch (Exception)
             {
+                MessageBox.Show(config.OutLangData("MSG21"));
             }
         }
         private void btnClose_Click(object sender, EventArgs e)
