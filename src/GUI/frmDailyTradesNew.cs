@@ -141,16 +141,16 @@ namespace Garvevio.GUI
                     {
                         if (e.KeyCode == Keys.Back)
                         {
-                            cboNinNum.Text = cboNinNum.Text.Substring(1, cboNinNum.Text.Length - 1);
+                            cboNinNum.Text = cboNinNum.Text.Substring(0, cboNinNum.Text.Length - 1);
                         }
                         if (e.KeyCode == Keys.Left | e.KeyCode == Keys.Right | e.KeyCode == Keys.Up | e.KeyCode == Keys.Down | e.KeyCode == Keys.PageUp | e.KeyCode == Keys.PageDown | e.KeyCode == Keys.Home | e.KeyCode == Keys.End)
                         {
                         }
                         else
                         {
-                            // Each unmatched pass drops the leading character, so the text shrinks
+                            // Each unmatched pass drops the last character, so the text shrinks
                             // by one per pass. The loop ends at a match, or once one character or
-                            // none is left. Example: "X123" with no match becomes "123" on the
+                            // none is left. Example: "123X" with no match becomes "123" on the
                             // next pass.
                             do
                             {
@@ -179,7 +179,7 @@ namespace Garvevio.GUI
                                 {
                                     cboNinNum.SelectionStart = FoundText.Length - 1;
                                     cboNinNum.SelectionLength = FoundText.Length - 1;
-                                    cboNinNum.Text = cboNinNum.Text.Substring(1, cboNinNum.Text.Length - 1);
+                                    cboNinNum.Text = cboNinNum.Text.Substring(0, cboNinNum.Text.Length - 1);
                                 }
                             } while (!(breakLoop));
                         }
@@ -206,7 +206,7 @@ namespace Garvevio.GUI
                     {
                         if (e.KeyCode == Keys.Back)
                         {
-                            cboName.Text = cboName.Text.Substring(1, cboName.Text.Length - 1);
+                            cboName.Text = cboName.Text.Substring(0, cboName.Text.Length - 1);
                         }
                         if (e.KeyCode == Keys.Left | e.KeyCode == Keys.Right | e.KeyCode == Keys.Up | e.KeyCode == Keys.Down | e.KeyCode == Keys.PageUp | e.KeyCode == Keys.PageDown | e.KeyCode == Keys.Home | e.KeyCode == Keys.End)
                         {
@@ -236,7 +236,7 @@ namespace Garvevio.GUI
                                 {
                                     cboName.SelectionStart = FoundText.Length - 1;
                                     cboName.SelectionLength = FoundText.Length - 1;
-                                    cboName.Text = cboName.Text.Substring(1, cboName.Text.Length - 1);
+                                    cboName.Text = cboName.Text.Substring(0, cboName.Text.Length - 1);
                                 }
                             } while (!(breakLoop));
                         }
