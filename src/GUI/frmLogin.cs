@@ -49,6 +49,7 @@ namespace Garvevio.GUI
             {
                 components.Dispose();
             }
+            base.Dispose(disposing);
         }
 
         #endregion
@@ -440,7 +441,7 @@ namespace Garvevio.GUI
             // A missing key or a Version value that does not match this assembly's file version
             // rewrites the key with defaults. In that case "0" is returned without reading or
             // saving.
-            if (rk == null || rk.GetValue("Version") == null || rk.GetValue("Version") != version)
+            if (rk == null || rk.GetValue("Version") == null || rk.GetValue("Version").ToString() != version)
             {
                 
                 rk = Registry.CurrentUser.CreateSubKey(@"Group\VIPOrders");
@@ -751,7 +752,7 @@ namespace Garvevio.GUI
                     if (first > 0 && last > 0 && last > first)
                     {
 
-                        string XML = response.Substring(first + 10, last - first - 10);
+                        string XML = response.Substring(first + 9, last - first - 9);
                         response = response.Replace(XML, "");
                         HTTP.XMLstrLogin(XML, config);
 
@@ -890,7 +891,7 @@ namespace Garvevio.GUI
                         if (first > 0 && last > 0 && last > first)
                         {
 
-                            string XMLStr = response.Substring(first + 10, last - first - 10);
+                            string XMLStr = response.Substring(first + 9, last - first - 9);
                             response = response.Replace(XMLStr, "");
                             HTTP.XMLstrLogin(XMLStr, config);
 
