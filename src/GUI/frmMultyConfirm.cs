@@ -604,11 +604,15 @@ namespace Garvevio.GUI
             }
             catch (System.Exception ex)
             {
-                // Only a CONNECTIONLOST message, compared case-insensitively, is shown to the
-                // user. Any other exception ends here with no message.
+                // A CONNECTIONLOST message, compared case-insensitively, is shown as the localized
+                // connection-lost text. Any other exception shows its own message.
                 if (ex.Message.ToUpper() == "CONNECTIONLOST")
                 {
                     MessageBox.Show(config.OutLangData("ConnectionLost"));
+                }
+                else
+                {
+                    MessageBox.Show(ex.Message);
                 }
             }
             // The form is disposed whether or not the save succeeded, so confirming always closes
