@@ -101,7 +101,7 @@ namespace Garvevio.GUI
         /// A market order is priced at a limit: a sell at lblLimitDown and a buy at lblLimitUp.
         /// Example: price 10.5, 100 shares, rate 0.0015 gives value 1050.0 and commission 1.575,
         /// shown as 1.6. That is raised to 30, so the total is 1080.0 for a buy and 1020.0 for a
-        /// sell. Any parse error leaves all three labels as they were.
+        /// sell. Any parse error clears all three labels.
         /// </summary>
         private void funCalculateOrderPrices()
         {
@@ -150,7 +150,11 @@ namespace Garvevio.GUI
 
             }
             catch
-            { }
+            {
+                lblSharesPriceV.Text = "";
+                lblCommisionV.Text = "";
+                lblTotalPriceV.Text = "";
+            }
 
         }
 
@@ -219,10 +223,14 @@ namespace Garvevio.GUI
                         catch (Exception ea)
                         {
                             // Only a CONNECTIONLOST message gets its own notice. For any other
-                            // error ret stays empty, so strtxt stays empty too.
+                            // error ret stays empty, so strtxt carries the error text.
                             if (ea.Message.ToUpper() == "CONNECTIONLOST")
                             {
                                 MessageBox.Show(config.OutLangData("ConnectionLost"));
+                            }
+                            else
+                            {
+                                strtxt = ea.Message;
                             }
                         }
                     }
@@ -237,6 +245,10 @@ namespace Garvevio.GUI
                             if (ea.Message.ToUpper() == "CONNECTIONLOST")
                             {
                                 MessageBox.Show(config.OutLangData("ConnectionLost"));
+                            }
+                            else
+                            {
+                                strtxt = ea.Message;
                             }
                         }
                     }
@@ -256,8 +268,9 @@ namespace Garvevio.GUI
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
             // This line is reached only after a send attempt, a failed field check or an
