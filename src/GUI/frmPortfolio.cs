@@ -641,10 +641,10 @@ namespace Garvevio.GUI
 
                     for (int i = 0; i < xmlPortfolio1.Tables["NINShrs"].Rows.Count; i++)
                     {
-                        // Each holding becomes its percentage of vtotalmktval, rounded to 2
-                        // places. For example, holdings 300 and 700 with balance 1000 give 15 and
-                        // 35, and the balance slice below gets 50.
-                        xmlPortfolio1.Tables["NINShrs"].Rows[i]["MkVal"] = System.Math.Round((double.Parse(xmlPortfolio1.Tables["NINShrs"].Rows[i]["MkVal"].ToString()) / vtotalmktval) * 100 , 2);
+                        // Each holding becomes its fraction of vtotalmktval, rounded to 4
+                        // places. For example, holdings 300 and 700 with balance 1000 give 0.15 and
+                        // 0.35, and the balance slice below gets 0.5.
+                        xmlPortfolio1.Tables["NINShrs"].Rows[i]["MkVal"] = System.Math.Round(double.Parse(xmlPortfolio1.Tables["NINShrs"].Rows[i]["MkVal"].ToString()) / vtotalmktval, 4);
                     }
 
                     // A balance row is always appended, even when its share is 0, so the chart
@@ -654,7 +654,7 @@ namespace Garvevio.GUI
                     drBalance["Cmp_arb"] = TempConfig.CurrentLanguage == 2 ? "Balance" : "رصيد العميل";
                     if (double.Parse(balance) > 0)
                     {
-                        drBalance["MkVal"] = System.Math.Round((double.Parse(balance) / vtotalmktval) * 100, 2);
+                        drBalance["MkVal"] = System.Math.Round(double.Parse(balance) / vtotalmktval, 4);
                     }
                     else
                     {
@@ -734,11 +734,17 @@ namespace Garvevio.GUI
         {
           // The timer is paused so a 4-second refresh does not refetch while the report is being
           // built.
+          bool timerWasRunning = timer1.Enabled;
           timer1.Stop();
           this.Cursor = Cursors.WaitCursor;
           if (TempConfig.strEnableReport == "False")
           {
               System.Windows.Forms.MessageBox.Show(TempConfig.OutLangData("MSG22"));
+              this.Cursor = Cursors.Default;
+              if (timerWasRunning)
+              {
+                  timer1.Start();
+              }
               return;
           }
           GetReport();
@@ -760,6 +766,7 @@ namespace Garvevio.GUI
             if (tempConfigportfolio == null || tempConfigportfolio.g_Portfolio.Tables["NINShrs"].Rows.Count == 0)
             {
                 System.Windows.Forms.MessageBox.Show(TempConfig.OutLangData("MSG17"));
+                timer1.Start();
                 return;
             }
             frmRepPortfolio frmPortfolio = new frmRepPortfolio();
