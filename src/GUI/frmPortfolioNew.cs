@@ -409,6 +409,8 @@ namespace Garvevio.GUI
             if (TempConfig.strEnableReport == "False")
             {
                 MessageBox.Show(TempConfig.OutLangData("MSG22"));
+                Cursor = Cursors.Default;
+                timer1.Start();
                 return;
             }
             GetReport();
@@ -426,6 +428,7 @@ namespace Garvevio.GUI
             if (port == null || port.g_Portfolio.Tables["NINShrs"].Rows.Count == 0)
             {
                 MessageBox.Show(TempConfig.OutLangData("MSG17"));
+                timer1.Start();
                 return;
             }
             var FrmPortfolioReport = new frmRepPortfolio();
@@ -465,7 +468,7 @@ namespace Garvevio.GUI
                     {
                         if (e.KeyCode == Keys.Back)
                         {
-                            cboNinNum.Text = cboNinNum.Text.Substring(1, cboNinNum.Text.Length - 1);
+                            cboNinNum.Text = cboNinNum.Text.Substring(0, cboNinNum.Text.Length - 1);
                         }
 
                         // Navigation keys leave the current selection as it is.
@@ -477,7 +480,7 @@ namespace Garvevio.GUI
                         }
 
                         // If the typed text prefixes an item, that item is selected and the
-                        // completed remainder is highlighted. If not, the leading character is
+                        // completed remainder is highlighted. If not, the last character is
                         // dropped and the search repeated. Each pass shortens the text by one, so
                         // the loop ends on a match or at one character or fewer, which falls back
                         // to item 0.
@@ -505,7 +508,7 @@ namespace Garvevio.GUI
                             {
                                 cboNinNum.SelectionStart = src_source.Length - 1;
                                 cboNinNum.SelectionLength = src_source.Length - 1;
-                                cboNinNum.Text = cboNinNum.Text.Substring(1, cboNinNum.Text.Length - 1);
+                                cboNinNum.Text = cboNinNum.Text.Substring(0, cboNinNum.Text.Length - 1);
                             }
                         } while (!bool_empty);
                     }
@@ -530,7 +533,7 @@ namespace Garvevio.GUI
                     {
                         if (e.KeyCode == Keys.Back)
                         {
-                            cboName.Text = cboName.Text.Substring(1, cboName.Text.Length - 1);
+                            cboName.Text = cboName.Text.Substring(0, cboName.Text.Length - 1);
                         }
 
                         if (e.KeyCode == Keys.Left | e.KeyCode == Keys.Right | e.KeyCode == Keys.Up |
@@ -564,7 +567,7 @@ namespace Garvevio.GUI
                             {
                                 cboName.SelectionStart = src_source.Length - 1;
                                 cboName.SelectionLength = src_source.Length - 1;
-                                cboName.Text = cboName.Text.Substring(1, cboName.Text.Length - 1);
+                                cboName.Text = cboName.Text.Substring(0, cboName.Text.Length - 1);
                             }
                         } while (!bool_empty);
                     }
