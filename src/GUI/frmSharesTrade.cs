@@ -514,7 +514,7 @@ namespace Garvevio.GUI
 			try
 			{
 				// With no share selected, SelectedValue is null and the exception ends the handler
-				// silently.
+				// with a message.
 				string		CompCode= cboShare.SelectedValue.ToString();
 				string		CompName   = cboShare.Text; 
 				string		StrPriceFrom = "";	
@@ -584,8 +584,9 @@ namespace Garvevio.GUI
 
 				frm.Show();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 
