@@ -94,6 +94,14 @@ public class ListViewColumnSorter : IComparer
         }
         catch (Exception)
         {
+            try
+            {
+                compareResult = ObjectCompare.Compare(((ListViewItem)x).SubItems[ColumnToSort].Text,
+                                    ((ListViewItem)y).SubItems[ColumnToSort].Text);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         // The direction is applied after the comparison, so each branch above gives an ascending
@@ -203,7 +211,9 @@ public class ListViewColumnSorter : IComparer
             current--;
             TailZeros++;
         }
-        return decimal.Parse(x.Substring((x.Length - TailZeros), TailZeros - 1));
+        return decimal.Parse(x.Substring((x.Length - TailZeros), TailZeros - 1),
+            System.Globalization.NumberStyles.Any,
+            new System.Globalization.CultureInfo("en-US", true).NumberFormat);
     }
 
 }
