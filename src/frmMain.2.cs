@@ -554,8 +554,12 @@ namespace Garvevio
                                 if (e.Message.ToUpper() == "CONNECTIONLOST")
                                 {
                                     MessageBox.Show(config.OutLangData("ConnectionLost"));
+                                    strReturn = "";
                                 }
-                                strReturn = "";
+                                else
+                                {
+                                    strReturn = e.Message;
+                                }
                             }
 
 
@@ -673,7 +677,7 @@ namespace Garvevio
         }
         /// <summary>
         /// Amends the loaded order identified by _SERIAL_NUMBER, using the same validation, balance
-        /// check and trigger mapping as a new order. Any exception is silently swallowed.
+        /// check and trigger mapping as a new order. Any exception is shown to the user.
         /// </summary>
         private void funUpdateOrder()
         {
@@ -855,6 +859,10 @@ namespace Garvevio
                             {
                                 MessageBox.Show(config.OutLangData("ConnectionLost"));
                             }
+                            else
+                            {
+                                strReturn = e.Message;
+                            }
                         }
                         if (strReturn != "")
                         {
@@ -882,7 +890,10 @@ namespace Garvevio
                     }
                 }
             }
-            catch { }
+            catch (Exception err)
+            {
+                MessageBox.Show(err.Message);
+            }
         }
     }
 }
