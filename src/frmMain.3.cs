@@ -89,12 +89,16 @@ namespace Garvevio
                     }
                     catch (Exception G)
                     {
-                        // A lost connection is the only failure reported to the user. Any other
-                        // exception leaves strMessage empty, so the code below treats the cancel
-                        // as succeeded and refreshes.
+                        // A lost connection is reported with its own text. Any other exception
+                        // puts its message in strMessage, so the code below reports it and stops
+                        // before refreshing.
                         if (G.Message.ToUpper() == "CONNECTIONLOST")
                         {
                             MessageBox.Show(config.OutLangData("ConnectionLost"));
+                        }
+                        else
+                        {
+                            strMessage = G.Message;
                         }
                     }
 
