@@ -43,12 +43,14 @@ namespace Garvevio
 
                 try
                 {
-                    // A failed detail fetch is swallowed, so the code below reads whatever
-                    // CMPDetails already holds, which may belong to an earlier company.
+                    // A failed detail fetch is logged and ends this refresh, so nothing below
+                    // reads details that may belong to an earlier company.
                     objCompanies.getCompaniesDetails(config, strCompanyCode, true);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Logger.Error(ex.Message + "\r\n" + ex.StackTrace);
+                    return;
                 }
 
                 string limitUp = "";
@@ -404,6 +406,7 @@ namespace Garvevio
                             lstSharesInfo.Items.Add(tmpItem);
 
                             favList.Add(strCompanyCode);
+                            favFoundIndex = (short)(favList.Count - 1);
 
                             refreshFavourites(strCompanyCode, true, -1, false);
                             //2020/1/2 End Update Changes
@@ -505,9 +508,9 @@ namespace Garvevio
                             // only when they have changed.
                             lstSharesInfo.Items[favFoundIndex].SubItems[3].Text = colPrice;
 
-                            if ((lstSharesInfo.Items[favFoundIndex].SubItems[2].Text != decimal.Parse(lastPrice).ToString()))
+                            if ((lstSharesInfo.Items[favFoundIndex].SubItems[2].Text != decimal.Parse((lastPrice == "" ? "0" : lastPrice)).ToString()))
                             {
-                                lstSharesInfo.Items[favFoundIndex].SubItems[2].Text = decimal.Parse(lastPrice).ToString();
+                                lstSharesInfo.Items[favFoundIndex].SubItems[2].Text = decimal.Parse((lastPrice == "" ? "0" : lastPrice)).ToString();
                             }
                             else
                             {
@@ -559,8 +562,8 @@ namespace Garvevio
                             #region "market depth"
                             grpMarketDepth.Text = config.OutLangData("grpMarketDepth") + " - " + cboShare.Text;
 
-                            // favFoundIndex is still 0 when the company was just added, so this
-                            // selects the first row, not the new last row.
+                            // favFoundIndex points at the new last row when the company was
+                            // just added.
                             lstSharesInfo.Items[favFoundIndex].Selected = true;
                             // بيانات الاسهم
                             if ((cboSymbel.Text != "" && cboSymbel.SelectedValue != null))
