@@ -488,15 +488,15 @@ namespace Garvevio
                             DateTime expirationDate = DateTime.ParseExact(row["ExpirationDateTime"].ToString(), "dd-MM-yyyy",
                                                 new CultureInfo("ar-QA"));
                             string expirationText = expirationDate.ToString("dd/MM/yyyy");
-                            // Fixed subitem 15 is the ExpirationDateTime cell in the layout built
-                            // by the add branch below. The cell is cleared when the date is empty
-                            // or cannot be parsed.
-                            if (currentOrder.SubItems[15].Text != expirationText)
-                                currentOrder.SubItems[15].Text = expirationText;
+                            // The subitem named ExpirationDateTime is the cell built by the add
+                            // branch below. The cell is cleared when the date is empty or cannot
+                            // be parsed.
+                            if (currentOrder.SubItems["ExpirationDateTime"].Text != expirationText)
+                                currentOrder.SubItems["ExpirationDateTime"].Text = expirationText;
                         }
                         catch
                         {
-                            currentOrder.SubItems[15].Text = "";
+                            currentOrder.SubItems["ExpirationDateTime"].Text = "";
                         }
 
                         if (config.CurrentLanguage == 2)
@@ -542,9 +542,8 @@ namespace Garvevio
                         ListViewItem lsvItem = new ListViewItem(row["Name"].ToString());
                         lsvItem.Tag = currentSerNo;
 
-                        // The order of SubItems.Add calls sets the column positions. Index 15,
-                        // used in the update branch, must stay the expiration date, so new
-                        // subitems go only after it.
+                        // The order of SubItems.Add calls sets the column positions. The update
+                        // branch finds the expiration date by its subitem name.
                         lsvItem.SubItems.Add(int.Parse(row["RemShrs"].ToString()).ToString("###,###,##0"));
                         lsvItem.SubItems[lsvItem.SubItems.Count - 1].Name = "RemShares";
 
@@ -730,8 +729,9 @@ namespace Garvevio
             }
             catch (Exception ex)
             {
-                // Any error during the refresh is shown with its stack trace. BeginUpdate may then
-                // be left without a matching EndUpdate.
+                // Any error during the refresh is shown with its stack trace, and the list view
+                // is allowed to repaint again.
+                lstOrders.EndUpdate();
                 MessageBox.Show(ex.Message + "\n\r" + ex.StackTrace);
             }
         }
