@@ -47,10 +47,8 @@ namespace Garvevio
                 {
                     this.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
                 }
-                // setLanguage runs on a separate thread while the rest of Load continues on the UI
-                // thread.
-                Thread tmpThrd = new Thread(new ThreadStart(setLanguage));
-                tmpThrd.Start();
+                // setLanguage runs on the UI thread before the rest of Load.
+                setLanguage();
 
                 toolTip1.SetToolTip(this.chkBtnThreeClrs, this.config.OutLangData("PriceColorStyleThree"));
                 toolTip1.SetToolTip(this.chkBtnTwoClrs, this.config.OutLangData("PriceColorStyleTwo"));
@@ -243,10 +241,9 @@ namespace Garvevio
                 funSearchClient();
                 pnlColored.Enabled = true;
 
-                // The price calculation runs on a worker thread while the UI goes on to set focus
-                // and the order type.
-                Thread tmpThrd1 = new Thread(new ThreadStart(funCalculateOrderPrices));
-                tmpThrd1.Start();
+                // The price calculation is queued on the UI thread and runs after focus and the
+                // order type are set.
+                this.BeginInvoke(new MethodInvoker(funCalculateOrderPrices));
 
                 this.rdoSell.Focus();
 
@@ -258,7 +255,7 @@ namespace Garvevio
         }
         /// <summary>
         /// Return searches the client, or logs in with no password when the change-user button is
-        /// shown. Other keys auto-complete from the list. On a miss the first character is dropped
+        /// shown. Other keys auto-complete from the list. On a miss the last character is dropped
         /// and the search repeats until something matches or one character or fewer is left; then
         /// the selection goes to item 0, which needs the list to be non-empty. Navigation keys
         /// leave the text as typed.
@@ -279,7 +276,7 @@ namespace Garvevio
                     {
                         if (e.KeyCode == Keys.Back)
                         {
-                            this.cboNinNum.Text = cboNinNum.Text.Substring(1, cboNinNum.Text.Length - 1);
+                            this.cboNinNum.Text = cboNinNum.Text.Substring(0, cboNinNum.Text.Length - 1);
                         }
                         if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown || e.KeyCode == Keys.Home || e.KeyCode == Keys.End)
                         {
@@ -313,7 +310,7 @@ namespace Garvevio
                                 {
                                     cboNinNum.SelectionStart = s.Length - 1;
                                     cboNinNum.SelectionLength = s.Length - 1;
-                                    this.cboNinNum.Text = cboNinNum.Text.Substring(1, cboNinNum.Text.Length - 1);
+                                    this.cboNinNum.Text = cboNinNum.Text.Substring(0, cboNinNum.Text.Length - 1);
                                 }
 
                             }
@@ -474,7 +471,7 @@ namespace Garvevio
                     {
                         if (e.KeyCode == Keys.Back)
                         {
-                            this.cboSymbel.Text = cboSymbel.Text.Substring(1, cboSymbel.Text.Length - 1);
+                            this.cboSymbel.Text = cboSymbel.Text.Substring(0, cboSymbel.Text.Length - 1);
                         }
                         if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown || e.KeyCode == Keys.Home || e.KeyCode == Keys.End)
                         {
@@ -509,7 +506,7 @@ namespace Garvevio
                                 {
                                     cboSymbel.SelectionStart = s.Length - 1;
                                     cboSymbel.SelectionLength = s.Length - 1;
-                                    this.cboSymbel.Text = cboSymbel.Text.Substring(1, cboSymbel.Text.Length - 1);
+                                    this.cboSymbel.Text = cboSymbel.Text.Substring(0, cboSymbel.Text.Length - 1);
                                 }
 
                             }
@@ -542,7 +539,7 @@ namespace Garvevio
                     {
                         if (e.KeyCode == Keys.Back)
                         {
-                            this.cboShare.Text = cboShare.Text.Substring(1, cboShare.Text.Length - 1);
+                            this.cboShare.Text = cboShare.Text.Substring(0, cboShare.Text.Length - 1);
                         }
                         if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown || e.KeyCode == Keys.Home || e.KeyCode == Keys.End)
                         {
@@ -573,7 +570,7 @@ namespace Garvevio
                                 {
                                     cboShare.SelectionStart = s.Length - 1;
                                     cboShare.SelectionLength = s.Length - 1;
-                                    this.cboShare.Text = cboShare.Text.Substring(1, cboShare.Text.Length - 1);
+                                    this.cboShare.Text = cboShare.Text.Substring(0, cboShare.Text.Length - 1);
                                 }
 
                             }
@@ -843,15 +840,15 @@ namespace Garvevio
 
                     // The number format is pinned to en-US so the "N" strings use ',' for
                     // thousands and '.' for decimals. The later double.Parse calls read these
-                    // labels back with the current culture, so the totals stay right only where
-                    // that culture parses the same separators.
+                    // labels back with the same format, so the totals do not depend on the
+                    // current culture.
                     var nfi = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 
                     lblSharesPriceV.Text = Math.Round((price * cboSharesAmount.Value * faceValue), 2).ToString("N", nfi);
                     // Commission = price × amount × commPercentage × faceValue. It is not rounded
                     // here; the "#,0.00" format rounds it only for display. For example, price 10,
                     // amount 1000 and 0.0015 give 15.00.
-                    lblCommisionV.Text = ((price * cboSharesAmount.Value * commPercentage) * faceValue).ToString("#,0.00");
+                    lblCommisionV.Text = ((price * cboSharesAmount.Value * commPercentage) * faceValue).ToString("#,0.00", nfi);
 
                     lblAccruedValueV.Text = Math.Round(AccruedValue, 2).ToString("N", nfi);
 
@@ -859,7 +856,7 @@ namespace Garvevio
                     // The check compares the displayed, already-rounded text and not the raw
                     // decimal. When the label is replaced with "30" it loses its thousands format,
                     // which is harmless because the value is below 1,000.
-                    if (double.Parse(lblCommisionV.Text) < commisionPrice)
+                    if (double.Parse(lblCommisionV.Text, nfi) < commisionPrice)
                     {
                         lblCommisionV.Text = "30";
                     }
@@ -870,7 +867,7 @@ namespace Garvevio
                         // A sell takes gross value minus commission plus accrued interest. The
                         // money values pass through label text and double, so they are rounded
                         // once more to 2 places.
-                        lblTotalPriceV.Text = Math.Round((double.Parse(lblSharesPriceV.Text) - double.Parse(lblCommisionV.Text) + double.Parse(AccruedValue.ToString())), 2).ToString("N", nfi);
+                        lblTotalPriceV.Text = Math.Round((double.Parse(lblSharesPriceV.Text, nfi) - double.Parse(lblCommisionV.Text, nfi) + double.Parse(AccruedValue.ToString(nfi), nfi)), 2).ToString("N", nfi);
                         lblRiskFees.Visible = false;
                         txtRiskFees.Visible = false;
                     }
@@ -879,7 +876,7 @@ namespace Garvevio
                         // A buy adds the commission and accrued interest to the gross value. The
                         // risk fee, when it applies, is added after this rounding and is not
                         // rounded itself.
-                        double totArrowsPrice = Math.Round((double.Parse(lblSharesPriceV.Text) + double.Parse(lblCommisionV.Text) + double.Parse(AccruedValue.ToString())), 2);
+                        double totArrowsPrice = Math.Round((double.Parse(lblSharesPriceV.Text, nfi) + double.Parse(lblCommisionV.Text, nfi) + double.Parse(AccruedValue.ToString(nfi), nfi)), 2);
 
                         // The risk-fee row is shown only for clients allowed funding. Each UI
                         // update sits in its own try so that a missing language key does not hide
