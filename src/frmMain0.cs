@@ -288,9 +288,8 @@ namespace Garvevio
                 }
                 funFillCompaniesDgd();
                 PopulateOrderValidtyList();
-                // Customer combos and captions are filled on worker threads while the form is
-                // shown again at once, so the captions can change after the form is already
-                // visible.
+                // Customer combos are filled on a worker thread while the form is shown again at
+                // once, so the combos can change after the form is already visible.
                 Thread oThread = new Thread(new ThreadStart(funFillCustomerCombos));
                 oThread.Start();
                 if (selectedValue != "")
@@ -298,17 +297,17 @@ namespace Garvevio
                     cboSymbel.SelectedValue = selectedValue;
                 }
 
-                // setLanguage sets control properties from a thread other than the UI thread.
-                Thread setLngThread = new Thread(new ThreadStart(setLanguage));
-                setLngThread.Start();
+                // setLanguage sets control properties on the UI thread.
+                setLanguage();
 
                 this.Show();//show
                 this.Select();
 
             }
-            catch
+            catch (Exception ex)
             {
-                ;
+                Logger.Error(ex.Message + "\r\n" + ex.StackTrace);
+                this.Show();
             }
         }
         /// <summary>
@@ -367,15 +366,15 @@ namespace Garvevio
                     cboSymbel.SelectedValue = selectedValue;
                 }
 
-                Thread setLngThread = new Thread(new ThreadStart(setLanguage));
-                setLngThread.Start();
+                setLanguage();
 
                 this.Show();//show
                 this.Select();
             }
-            catch
+            catch (Exception ex)
             {
-                ;
+                Logger.Error(ex.Message + "\r\n" + ex.StackTrace);
+                this.Show();
             }
         }
 
@@ -523,10 +522,9 @@ namespace Garvevio
                     // begins with "<Message>" is rejected here as well.
                     if (idxStart > 0 && idxEnd > 0 && idxEnd > idxStart)
                     { //remove it from the response because it can be multiple by multiple agents
-                        // 10 is the length of "<Message>" plus one, so the first character after
-                        // the tag is dropped as well. For "<Message>ABC</Message>" at index 5, x
-                        // is "BC" and the remaining "A" stays in the response.
-                        string x = strSendOrderResult.Substring(idxStart + 10, idxEnd - idxStart - 10);
+                        // 9 is the length of "<Message>". For "<Message>ABC</Message>" at index 5,
+                        // x is "ABC".
+                        string x = strSendOrderResult.Substring(idxStart + 9, idxEnd - idxStart - 9);
                         // Replace removes every occurrence of x in the whole response, not only
                         // the one inside the Message element, so the same text elsewhere in the
                         // reply is stripped too.
@@ -809,8 +807,8 @@ namespace Garvevio
             // whenever either limit label is empty.
             if (strUP != "" && strDW != "" && (this.cboPriceType.SelectedIndex != 1 && this.cboPriceType.SelectedIndex != 2))
             {
-                // A limit label whose text does not start with a digit is skipped by the first two
-                // tests. The third test would then still parse it and throw.
+                // A limit label whose text does not start with a digit is skipped by all three
+                // tests.
                 if (char.IsNumber(strUP, 0) && cboPrice.Value > decimal.Parse(strUP))
                 {
                     // When the price is out of range, a message is shown and the method returns
@@ -823,7 +821,7 @@ namespace Garvevio
                     MessageBox.Show(config.OutLangData("MSG26"));
                     return;
                 }
-                else if (cboPrice.Value > decimal.Parse(strUP) || cboPrice.Value < decimal.Parse(strDW))
+                else if (char.IsNumber(strUP, 0) && char.IsNumber(strDW, 0) && (cboPrice.Value > decimal.Parse(strUP) || cboPrice.Value < decimal.Parse(strDW)))
                 {
                     MessageBox.Show(config.OutLangData("MSG26"));
                     return;
@@ -945,9 +943,9 @@ namespace Garvevio
         /// </summary>
         private void beforePriceDecrement(CoolSoft.UI.NumericUpDownEx source)
         {
-            // Unlike the value-changed handlers this has no try block, so a null SelectedValue
-            // throws out of the decrement event.
-            DataRow dr = getCompanyRow(cboSymbel.SelectedValue.ToString());
+            // Unlike the value-changed handlers this has no try block; a null SelectedValue is
+            // treated like a missing company row.
+            DataRow dr = cboSymbel.SelectedValue == null ? null : getCompanyRow(cboSymbel.SelectedValue.ToString());
             if (dr != null)
             {
                 if (dr["CodeType"].ToString() != "SHRS")
