@@ -500,10 +500,9 @@ namespace Garvevio {
                     bool res = false;
                     if (cboName.Text != "") {
                         if ((e.KeyCode == System.Windows.Forms.Keys.Back)) {
-                            // Backspace removes the first character, not the last, presumably to
-                            // suit right-to-left text. The same trimming is used when no match is
-                            // found below.
-                            cboName.Text = cboName.Text.Substring(1, cboName.Text.Length - 1);
+                            // Backspace removes the last character as well. The same trimming is
+                            // used when no match is found below.
+                            cboName.Text = cboName.Text.Substring(0, cboName.Text.Length - 1);
                         }
                         if (e.KeyCode == Keys.Left | e.KeyCode == Keys.Right | e.KeyCode == Keys.Up | e.KeyCode == Keys.Down | e.KeyCode == Keys.PageDown | e.KeyCode == Keys.PageUp | e.KeyCode == Keys.Home | e.KeyCode == Keys.End) return;
                         config.ordersSLNO = new List<string>();
@@ -530,7 +529,7 @@ namespace Garvevio {
                             else {
                                 cboName.SelectionStart = value.Length - 1;
                                 cboName.SelectionLength = value.Length - 1;
-                                cboName.Text = cboName.Text.Substring(1, cboName.Text.Length - 1);
+                                cboName.Text = cboName.Text.Substring(0, cboName.Text.Length - 1);
                             }
                         }
                         while (!res);
