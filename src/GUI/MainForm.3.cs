@@ -407,11 +407,10 @@ namespace Garvevio.GUI
                 // Index 0 is rejected, so a reply that starts with <Message> counts as malformed.
                 if ((startIndex > 0) && (endIndex > 0) && (endIndex > startIndex))
                 {
-                    // The offset 10 is the length of "<Message>" (9) plus one more character, so
-                    // the first character of the inner text is skipped as well. The inner payload
-                    // is removed and parsed separately as login data; the remaining envelope is
-                    // then parsed into g_XMLResponse.
-                    string textMessage = txtResponse.Substring(startIndex + 10, endIndex - startIndex - 10);
+                    // The offset 9 is the length of "<Message>". The inner payload is removed and
+                    // parsed separately as login data; the remaining envelope is then parsed into
+                    // g_XMLResponse.
+                    string textMessage = txtResponse.Substring(startIndex + 9, endIndex - startIndex - 9);
                     txtResponse = txtResponse.Replace(textMessage, "");
                     config.HTTP.XMLstrLogin(textMessage, config);
 
