@@ -695,11 +695,15 @@ namespace Garvevio.GUI
 							}
 							catch(Exception ex)
 							{
-								// Only a lost connection is reported here. Any other failure
-								// leaves arlistResult empty and the reply shown is blank.
+								// Only a lost connection gets its own notice. Any other failure
+								// leaves arlistResult empty, and its message is the reply shown.
 								if(ex.Message.ToUpper() == "CONNECTIONLOST")
 								{
 									MessageBox.Show(config.OutLangData("ConnectionLost"));  
+								}
+								else
+								{
+									Result = ex.Message;
 								}
 							}
 						}
@@ -722,6 +726,10 @@ namespace Garvevio.GUI
 								{
 									MessageBox.Show(config.OutLangData("ConnectionLost"));  
 								}
+								else
+								{
+									Result = ex.Message;
+								}
 							}
 							
 						}
@@ -742,8 +750,9 @@ namespace Garvevio.GUI
 					}
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 			// This is reached after a send attempt or any exception. The earlier returns leave the
 			// dialog open.
@@ -797,7 +806,13 @@ namespace Garvevio.GUI
 					lblTotalPriceV.Text = Math.Round((double.Parse(lblSharesPriceV.Text) + double.Parse(lblCommisionV.Text)),1).ToString();
 				}
 			}	
-			catch{}
+			catch
+			{
+				// Any parse error clears all three labels.
+				lblSharesPriceV.Text = "";
+				lblCommisionV.Text = "";
+				lblTotalPriceV.Text = "";
+			}
 		}
 
 		private bool funCheckFields()
