@@ -163,11 +163,15 @@ namespace Garvevio.GUI
             }
             catch (Exception ex)
             {
-                // Matched case-insensitively. Any other exception gets no message, and the form is
-                // disposed whether or not the save succeeded.
+                // Matched case-insensitively. Any other exception shows its own message, and the
+                // form is disposed whether or not the save succeeded.
                 if (ex.Message.ToUpper() == "CONNECTIONLOST")
                 {
                     MessageBox.Show(config.OutLangData("ConnectionLost"));
+                }
+                else
+                {
+                    MessageBox.Show(ex.Message);
                 }
             }
 
