@@ -68,15 +68,19 @@ namespace Garvevio.GUI
                     {
                         // One request covers every listed order, identified by strMultySerial
                         // rather than by each row.
-                        orders.CancelOrders(this.config, this.config.MSG_CANCEL_ORDERS, this.strMultySerial, this.config.strLoginID, this.config._VERSION_NUMBER, this._LOGIN_DATE);
+                        input = orders.CancelOrders(this.config, this.config.MSG_CANCEL_ORDERS, this.strMultySerial, this.config.strLoginID, this.config._VERSION_NUMBER, this._LOGIN_DATE);
                     }
                     catch (Exception exception)
                     {
-                        // Only a lost connection gets a message. Other failures fall through to
+                        // A lost connection gets its own message. Other failures are shown in
                         // the notice below, and the dialog still closes.
                         if (exception.Message.ToUpper() == "CONNECTIONLOST")
                         {
                             MessageBox.Show(this.config.OutLangData("ConnectionLost"));
+                        }
+                        else
+                        {
+                            input = exception.Message;
                         }
                     }
                     MessageBox.Show(input, "ارسال الامر الى السوق", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
