@@ -15,10 +15,12 @@ namespace Garvevio.Tests
     {
         // ---------------------------------------------------------------- helpers
 
+        static TestServer server;
+
         /// <summary>Against a fresh server: logs in, starts a new order (the search button) and runs the test.</summary>
         static void Run(string user, string password, Action<MainForm> test)
         {
-            using (new TestServer())
+            using (server = new TestServer())
             {
                 MainForm main = Harness.OpenMainForm(user, password);
                 try
@@ -156,6 +158,16 @@ namespace Garvevio.Tests
                 Assert.Equal("200", Order(main, slNo).ShrsNo);
                 Assert.Equal("16.9", Order(main, slNo).ShrPrc);
                 Assert.Equal("", Harness.Get<string>(main, "_SERIAL_NUMBER"));
+
+                // With the server gone, the amend shows an error after the confirmation and the order stays loaded.
+                Select(main, slNo);
+                using (new Dialogs())
+                    Harness.Call(main, "lstOrders_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
+                Fill(main, "ALFA", true, 300, 16.80m);
+                Harness.Get<Timer>(main, "tmrRefreshOrders").Stop();
+                server.Server.Stop();
+                Assert.Equal(2, Send(main).Count);
+                Assert.Equal(slNo, Harness.Get<string>(main, "_SERIAL_NUMBER"));
             });
         }
 
