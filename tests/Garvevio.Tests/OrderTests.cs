@@ -136,6 +136,14 @@ namespace Garvevio.Tests
                 Assert.Equal("100", order.ShrsNo);
                 Assert.Equal("17", order.ShrPrc);
                 Assert.Equal("OPN", order.Status);
+
+                // With the server gone, an error follows the confirmation and the order panel is kept.
+                NewOrder(main);
+                Fill(main, "ALFA", true, 50, 17.00m);
+                Harness.Get<Timer>(main, "tmrRefreshOrders").Stop();
+                server.Server.Stop();
+                Assert.Equal(2, Send(main).Count);
+                Assert.Equal(50, Harness.Get<NumericUpDown>(main, "cboSharesAmount").Value);
             });
         }
 
