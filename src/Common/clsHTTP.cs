@@ -82,14 +82,11 @@ namespace Garvevio.Common
         }
 
         /// <summary>
-        /// Fills the login reply (LogResponse, Accounts, AgentInfo). The callers cut the payload one
-        /// character after &lt;Message&gt;, so a lost leading '&lt;' is put back.
+        /// Fills the login reply (LogResponse, Accounts, AgentInfo) from the payload of its
+        /// &lt;Message&gt; element.
         /// </summary>
         public void XMLstrLogin(string strLogin, clsConfiguration config)
         {
-            strLogin = strLogin.Trim();
-            if (!strLogin.StartsWith("<"))
-                strLogin = "<" + strLogin;
             config.g_loginResponse.Clear();
             config.g_loginResponse.ReadXml(new StringReader("<XMLLoginData>" + strLogin + "</XMLLoginData>"), XmlReadMode.IgnoreSchema);
         }
