@@ -12,7 +12,7 @@ using Xunit;
 namespace Garvevio.Tests
 {
     /// <summary>
-    /// The account and report windows of the main window (issue 9), opened from its own links,
+    /// The account and report windows of the main window, opened from its own links,
     /// menus and toolbar, against a fresh order-server stand-in.
     /// </summary>
     public class AccountTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace Garvevio.Tests
 {
     /// <summary>
-    /// Registration of a multi-account investor's accounts (issue 10): the NIN and e-trade password
+    /// Registration of a multi-account investor's accounts: the NIN and e-trade password
     /// lookup, the choice of active accounts and the server's answer, from the login window and
     /// from the main window.
     /// </summary>
