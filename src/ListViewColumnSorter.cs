@@ -199,8 +199,8 @@ public class ListViewColumnSorter : IComparer
     private decimal ParseListItemString(string x)
     {
         int TailZeros = 0;
-        // Scans backwards to the last '{'; TailZeros ends as the count of characters after it plus
-        // the brace. For "x{12}" it is 4, and Substring(1, 3) yields "{12", not the digits inside.
+        // Scans backwards to the last '{'; TailZeros ends as the count of characters after it. For
+        // "x{12}" it is 3, and Substring(2, 2) yields "12", the digits inside the braces.
         int current = x.Length - 1;
         while (current >= 0)
         {
