@@ -34,105 +34,104 @@ namespace Garvevio.GUI
 				{
 					if (funCheckFields(cboSymbel.Text) && _SERIAL_NUMBER != "")
 					{
-						string text = "";
+						string strOrderType = "";
 						if (rdoSell.Checked)
 						{
-							text = config.OutLangData("UpdateOrder") + rdoSell.Text;
+							strOrderType = config.OutLangData("UpdateOrder") + rdoSell.Text;
 						}
 						else
 						{
-							text = config.OutLangData("UpdateOrder") + rdoBuy.Text;
+							strOrderType = config.OutLangData("UpdateOrder") + rdoBuy.Text;
 						}
-						string text2;
-						string text3;
+						string lNoLimit;
+						string strBestQuote;
 						// Indexes 1 and 2 are priced at market, so the price sent is "-1" and the
 						// market flag is "Y"; the switch below can still reset the flag when index
 						// 2 has no trigger price.
 						if (cboPriceType.SelectedIndex == 1 || cboPriceType.SelectedIndex == 2)
 						{
-							text2 = "Y";
-							text3 = "-1";
+							lNoLimit = "Y";
+							strBestQuote = "-1";
 						}
 						else
 						{
-							text2 = "N";
-							text3 = cboPrice.Text;
+							lNoLimit = "N";
+							strBestQuote = cboPrice.Text;
 						}
 						// Available money is the cash balance plus, for funded clients, the
 						// available credit. For example, 10,000.00 cash and 5,000.00 credit allow
 						// a buy total up to 15,000.00.
-						decimal d;
-						decimal.TryParse(lblBalanceV.Text, out d);
+						decimal dblBalance;
+						decimal.TryParse(lblBalanceV.Text, out dblBalance);
 						// lblBalanceV is parsed before the "-----" test below, so a placeholder
 						// or blank balance counts as zero here.
 						if (ClientCanHaveFund)
 						{
-							d += decimal.Parse(txtAvCredit.Text);
+							dblBalance += decimal.Parse(txtAvCredit.Text);
 						}
 						// The limit applies only to buys, and only when credit checking is on and
 						// a balance has loaded; "-----" marks a balance that was never filled in.
-						if (config.strCredit == "true" && lblBalanceV.Text != "-----" && decimal.Parse(lblTotalPriceV.Text) > d && rdoBuy.Checked)
+						if (config.strCredit == "true" && lblBalanceV.Text != "-----" && decimal.Parse(lblTotalPriceV.Text) > dblBalance && rdoBuy.Checked)
 						{
 							MessageBox.Show(config.OutLangData("MSG13"));
 						}
 						else
 						{
-							string text4 = config.OutLangData("OrderType") + " : " + text + "\n\n";
-							text4 = text4 + config.OutLangData("Customer") + " : " + config.strCurrentNIN + "\n\n";
-							text4 = text4 + config.OutLangData("Share") + " : " + cboShare.Text + "\n\n";
-							text4 = text4 + config.OutLangData("ShareNO") + " : " + cboSharesAmount.Text.ToString() + "\n\n";
+							string strBuySellMsg = config.OutLangData("OrderType") + " : " + strOrderType + "\n\n";
+							strBuySellMsg = strBuySellMsg + config.OutLangData("Customer") + " : " + config.strCurrentNIN + "\n\n";
+							strBuySellMsg = strBuySellMsg + config.OutLangData("Share") + " : " + cboShare.Text + "\n\n";
+							strBuySellMsg = strBuySellMsg + config.OutLangData("ShareNO") + " : " + cboSharesAmount.Text.ToString() + "\n\n";
 							if (cboPriceType.SelectedIndex == 1 || cboPriceType.SelectedIndex == 2)
 							{
-								text4 = text4 + config.OutLangData("SharePrice") + " : " + config.OutLangData("MarketPrice") + "\n\n";
+								strBuySellMsg = strBuySellMsg + config.OutLangData("SharePrice") + " : " + config.OutLangData("MarketPrice") + "\n\n";
 							}
 							else
 							{
-								text4 = text4 + config.OutLangData("SharePrice") + " : " + cboPrice.Text + "\n\n";
+								strBuySellMsg = strBuySellMsg + config.OutLangData("SharePrice") + " : " + cboPrice.Text + "\n\n";
 							}
-							text4 = text4 + config.OutLangData("SharesPrice") + " : " + lblSharesPriceV.Text + "\n\n";
+							strBuySellMsg = strBuySellMsg + config.OutLangData("SharesPrice") + " : " + lblSharesPriceV.Text + "\n\n";
 							// The trigger line appears only for the stop types (index 2 and above)
 							// and only when a trigger price is set, matching the cases where the
 							// switch sends it.
 							if (cboPriceType.SelectedIndex > 1 && cboTriggerPrice.Value > 0m)
 							{
-								text4 = text4 + config.OutLangData("lblTriggerPrice") + ": " + cboTriggerPrice.Value.ToString() + "\n\n";
+								strBuySellMsg = strBuySellMsg + config.OutLangData("lblTriggerPrice") + ": " + cboTriggerPrice.Value.ToString() + "\n\n";
 							}
 							// Validity value "6" is the only one that carries an expiration date,
 							// so the date is shown only in that case.
 							if (cbOrderValidity.SelectedValue.ToString() == "6")
 							{
-								text4 = text4 + config.OutLangData("ConfirmationMsgOrderValidty") + ": " + cbOrderValidity.Text + "  " + dtpExpirationDate.Value.ToString("dd-MM-yyyy") + "\n\n";
+								strBuySellMsg = strBuySellMsg + config.OutLangData("ConfirmationMsgOrderValidty") + ": " + cbOrderValidity.Text + "  " + dtpExpirationDate.Value.ToString("dd-MM-yyyy") + "\n\n";
 							}
 							else
 							{
-								text4 = text4 + config.OutLangData("ConfirmationMsgOrderValidty") + ": " + cbOrderValidity.Text + "\n\n";
+								strBuySellMsg = strBuySellMsg + config.OutLangData("ConfirmationMsgOrderValidty") + ": " + cbOrderValidity.Text + "\n\n";
 							}
-							string text5 = text4;
 							// A disclosed quantity of zero or less is shown as no disclosure.
-							string text6 = text5 + config.OutLangData("ORDERDISCLOSURE") + ": " + ((!(discloseV.Value > 0m)) ? config.OutLangData("NODISCLOSURE") : discloseV.Value.ToString()) + "\n\n";
-							text6 = text6 + config.OutLangData("Commission") + " : " + lblCommisionV.Text + "\n\n";
-							text6 = text6 + config.OutLangData("TotalAmount") + " : " + lblTotalPriceV.Text + "\n\n";
-							text6 += config.OutLangData("MSG14");
+							strBuySellMsg = strBuySellMsg + config.OutLangData("ORDERDISCLOSURE") + ": " + ((!(discloseV.Value > 0m)) ? config.OutLangData("NODISCLOSURE") : discloseV.Value.ToString()) + "\n\n";
+							strBuySellMsg = strBuySellMsg + config.OutLangData("Commission") + " : " + lblCommisionV.Text + "\n\n";
+							strBuySellMsg = strBuySellMsg + config.OutLangData("TotalAmount") + " : " + lblTotalPriceV.Text + "\n\n";
+							strBuySellMsg += config.OutLangData("MSG14");
 							// Language 2 shows a left-aligned dialog; every other language uses
 							// right alignment.
 							if (config.CurrentLanguage == 2)
 							{
-								if (MessageBox.Show(text6, config.OutLangData("MSG15"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+								if (MessageBox.Show(strBuySellMsg, config.OutLangData("MSG15"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
 								{
 									return;
 								}
 							}
-							else if (MessageBox.Show(text6, config.OutLangData("MSG15"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign) == DialogResult.No)
+							else if (MessageBox.Show(strBuySellMsg, config.OutLangData("MSG15"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign) == DialogResult.No)
 							{
 								return;
 							}
-							string oRDERVALIDITY = cbOrderValidity.SelectedValue.ToString();
-							clsOrders clsOrders = new clsOrders();
-							string text7 = "";
+							string strOrderValidity = cbOrderValidity.SelectedValue.ToString();
+							clsOrders objOrders = new clsOrders();
+							string strError = "";
 							try
 							{
-								string text8 = "2";
-								string text9 = "0";
+								string priceType = "2";
+								string limitPrice = "0";
 								// Price type index maps to a server order code: 0 sends code 2
 								// with a limit price, 1 sends code 1 as a market order, 2 with a
 								// trigger sends code 3 at market, 3 with a trigger sends code 4 at
@@ -141,48 +140,48 @@ namespace Garvevio.GUI
 								switch (cboPriceType.SelectedIndex)
 								{
 								case 0:
-									text8 = "2";
-									text9 = "0";
-									text2 = "N";
+									priceType = "2";
+									limitPrice = "0";
+									lNoLimit = "N";
 									break;
 								case 1:
-									text8 = "1";
-									text9 = "0";
-									text2 = "Y";
+									priceType = "1";
+									limitPrice = "0";
+									lNoLimit = "Y";
 									break;
 								case 2:
 									if (cboTriggerPrice.Value > 0m)
 									{
-										text8 = "3";
-										text9 = cboTriggerPrice.Value.ToString();
-										text2 = "Y";
+										priceType = "3";
+										limitPrice = cboTriggerPrice.Value.ToString();
+										lNoLimit = "Y";
 									}
 									else
 									{
-										text8 = "2";
-										text9 = "0";
-										text2 = "N";
+										priceType = "2";
+										limitPrice = "0";
+										lNoLimit = "N";
 									}
 									break;
 								case 3:
 									if (cboTriggerPrice.Value > 0m)
 									{
-										text8 = "4";
-										text9 = cboTriggerPrice.Value.ToString();
-										text2 = "N";
+										priceType = "4";
+										limitPrice = cboTriggerPrice.Value.ToString();
+										lNoLimit = "N";
 									}
 									else
 									{
-										text8 = "2";
-										text9 = "0";
-										text2 = "N";
+										priceType = "2";
+										limitPrice = "0";
+										lNoLimit = "N";
 									}
 									break;
 								}
 								// The quantity sent is the new remaining quantity plus
 								// intExeShares, so the server receives the order's total size
 								// rather than only the unexecuted part.
-								text7 = clsOrders.UpdateOrder(config, config.MSG_UPDATE_ORDER, _SERIAL_NUMBER, (cboSharesAmount.Value + (decimal)intExeShares).ToString(), text3, text2, config.strLoginID, config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString(), config._VERSION_NUMBER, _LOGIN_DATE, oRDERVALIDITY, dtpExpirationDate.Value, text8, text9, discloseV.Value.ToString());
+								strError = objOrders.UpdateOrder(config, config.MSG_UPDATE_ORDER, _SERIAL_NUMBER, (cboSharesAmount.Value + intExeShares).ToString(), strBestQuote, lNoLimit, config.strLoginID, config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString(), config._VERSION_NUMBER, _LOGIN_DATE, strOrderValidity, dtpExpirationDate.Value, priceType, limitPrice, discloseV.Value.ToString());
 							}
 							catch (Exception ex)
 							{
@@ -199,9 +198,9 @@ namespace Garvevio.GUI
 							// A non-empty reply is a server error message. An empty reply means
 							// success, and the form then reloads the balance, clears the order
 							// panel and refreshes whichever client view is active.
-							if (text7 != "")
+							if (strError != "")
 							{
-								MessageBox.Show(text7);
+								MessageBox.Show(strError);
 							}
 							else
 							{
@@ -239,7 +238,7 @@ namespace Garvevio.GUI
 					return;
 				}
 				string strReq = "";
-				string text = "";
+				string strRes = "";
 				strReq += "<Request>";
 				strReq += "<Srv>";
 				strReq += config.MSG_BALANCE_REQUEST;
@@ -272,27 +271,27 @@ namespace Garvevio.GUI
 				strReq += config.g_loginResponse.Tables["LogResponse"].Rows[0]["SessionID"].ToString();
 				strReq += "</SessionID>";
 				strReq += "</Request>";
-				text = config.HTTP.send(config.strURLOrder, strReq, clsHTTP.HTTPMethod.HTTP_POST, true);
+				strRes = config.HTTP.send(config.strURLOrder, strReq, clsHTTP.HTTPMethod.HTTP_POST, true);
 				// A response that starts with a digit is skipped and leaves the balance label
 				// unchanged. A reply with no Balance element is parsed as a plain number.
-				if (!char.IsNumber(text, 0))
+				if (!char.IsNumber(strRes, 0))
 				{
 					XmlDocument xmlDocument = new XmlDocument();
 					xmlDocument.XmlResolver = null;
-					xmlDocument.LoadXml(text);
+					xmlDocument.LoadXml(strRes);
 					if (xmlDocument.GetElementsByTagName("Balance").Count > 0)
 					{
 						XmlNode xmlNode = xmlDocument.GetElementsByTagName("Balance").Item(0);
-						text = xmlNode.InnerText;
+						strRes = xmlNode.InnerText;
 					}
-					lblBalanceV.Text = double.Parse(text).ToString("###,###,###,##0.0#");
+					lblBalanceV.Text = double.Parse(strRes).ToString("###,###,###,##0.0#");
 				}
-				clsPortfolio clsPortfolio = new clsPortfolio();
+				clsPortfolio objPortfolio = new clsPortfolio();
 				// A portfolio value that fails to load or parse is ignored, so the label keeps its
 				// previous value and the funding refresh still runs.
 				try
 				{
-					lblPortfolioValue.Text = double.Parse(clsPortfolio.getPrtfolioValue(config, config.strCurrentNIN, _LOGIN_DATE)).ToString("###,###,###,##0.0#");
+					lblPortfolioValue.Text = double.Parse(objPortfolio.getPrtfolioValue(config, config.strCurrentNIN, _LOGIN_DATE)).ToString("###,###,###,##0.0#");
 				}
 				catch
 				{
@@ -386,17 +385,17 @@ namespace Garvevio.GUI
 					xmlDocument.LoadXml(strXML);
 					// Each of these tags must be present; a missing one throws, and the catch then
 					// leaves ClientCanHaveFund at its previous value.
-					bool flag = xmlDocument.GetElementsByTagName("IsFundClient").Item(0).InnerText == "Y";
-					bool flag2 = xmlDocument.GetElementsByTagName("IsActiveFundClient").Item(0).InnerText == "Y";
-					bool flag3 = xmlDocument.GetElementsByTagName("isActive").Item(0).InnerText == "Y";
-					bool flag4 = xmlDocument.GetElementsByTagName("IsOrdersEnabled").Item(0).InnerText == "Y";
+					bool isFundClient = xmlDocument.GetElementsByTagName("IsFundClient").Item(0).InnerText == "Y";
+					bool isActiveFundClient = xmlDocument.GetElementsByTagName("IsActiveFundClient").Item(0).InnerText == "Y";
+					bool isActive = xmlDocument.GetElementsByTagName("isActive").Item(0).InnerText == "Y";
+					bool isOrdersEnabled = xmlDocument.GetElementsByTagName("IsOrdersEnabled").Item(0).InnerText == "Y";
 					CollectedBalance = xmlDocument.GetElementsByTagName("CollectedBalance").Item(0).InnerText;
 					UnCollectedBalance = xmlDocument.GetElementsByTagName("CashBalanceNotCollected").Item(0).InnerText;
 					CreditRatio = xmlDocument.GetElementsByTagName("CreditRatio").Item(0).InnerText;
 					BuyOrdersInMarket = xmlDocument.GetElementsByTagName("FundedAmountInMarket").Item(0).InnerText;
 					// The funding controls appear for fund clients whose fund is active, while
 					// ordering on credit below also needs the account and orders to be active.
-					if (flag && flag2)
+					if (isFundClient && isActiveFundClient)
 					{
 						lblDebt.Visible = true;
 						txtDebt.Visible = true;
@@ -477,7 +476,7 @@ namespace Garvevio.GUI
 						lblSharesNoTitle.Visible = false;
 						lnkFundInfo.Visible = false;
 					}
-					if (flag && flag2 && flag3 && flag4)
+					if (isFundClient && isActiveFundClient && isActive && isOrdersEnabled)
 					{
 						ClientCanHaveFund = true;
 					}
@@ -550,15 +549,15 @@ namespace Garvevio.GUI
 				// pairs. Each closing tag becomes ';', and the empty item after the last ';' is
 				// skipped. Entries at the same position are paired, so both lists must be in the
 				// same order.
-				string text = config.strXMLSelectedNin.Replace("<NIN>", "");
-				text = text.Replace("</NIN>", ";");
-				string text2 = config.strXMLSelectedName.Replace("<NAME>", "");
-				text2 = text2.Replace("</NAME>", ";");
+				string NINxml = config.strXMLSelectedNin.Replace("<NIN>", "");
+				NINxml = NINxml.Replace("</NIN>", ";");
+				string NAMExml = config.strXMLSelectedName.Replace("<NAME>", "");
+				NAMExml = NAMExml.Replace("</NAME>", ";");
 				lstSelectedNins.Items.Clear();
 				// A short counter limits this loop to 32,767 entries.
-				for (short num = 0; num < text.Split(';').Length - 1; num = (short)(num + 1))
+				for (short i = 0; i < NINxml.Split(';').Length - 1; i = (short)(i + 1))
 				{
-					lstSelectedNins.Items.Add(text.Split(';')[num] + "," + text2.Split(';')[num]);
+					lstSelectedNins.Items.Add(NINxml.Split(';')[i] + "," + NAMExml.Split(';')[i]);
 				}
 				cboSymbel.SelectedIndex = 0;
 				cboShare.SelectedIndex = 0;
@@ -625,8 +624,8 @@ namespace Garvevio.GUI
 			try
 			{
 				funFillCustomerCombos();
-				string text = config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString();
-				switch (text.ToLower())
+				string strInvestorType = config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString();
+				switch (strInvestorType.ToLower())
 				{
 				case "investor":
 					if (config.strChkPsword.ToLower() == "false")
@@ -728,17 +727,17 @@ namespace Garvevio.GUI
 			cboNinNum.Visible = visible;
 			cboName.Visible = visible;
 			cboPhone.Visible = visible;
-			float num = 50f;
-			float num2 = 50f;
+			float column1Width = 50f;
+			float column2Width = 50f;
 			// Visible agent combos take the whole of column 2, and column 1 collapses to zero
 			// width; otherwise the two share the space 50/50.
 			if (visible)
 			{
-				num = 0f;
-				num2 = 100f;
+				column1Width = 0f;
+				column2Width = 100f;
 			}
-			pnlCustomerInfo.ColumnStyles[2].Width = num2;
-			pnlCustomerInfo.ColumnStyles[1].Width = num;
+			pnlCustomerInfo.ColumnStyles[2].Width = column2Width;
+			pnlCustomerInfo.ColumnStyles[1].Width = column1Width;
 		}
 
 		private void funFillCustomerCombos()
