@@ -6,7 +6,7 @@ namespace Garvevio.Common
 {
 	/// <summary>
 	/// The about box of both main windows: the program name and its version. It lives in
-	/// Garvevio.Common because frmMain.8.cs (namespace Garvevio) sees only that namespace.
+	/// Garvevio.Common because frmMain.PriceEvents.cs (namespace Garvevio) sees only that namespace.
 	/// </summary>
 	public class About : System.Windows.Forms.Form
 	{
