@@ -146,10 +146,10 @@ namespace Garvevio
                     strMSG += "<Message>";
                     strMSG += ("<BRequest>");
                     strMSG += ("<NIN>");
-                    strMSG += ((string)(config.strCurrentNIN));
+                    strMSG += config.strCurrentNIN;
                     strMSG += ("</NIN>");
                     strMSG += ("<UserId>");
-                    strMSG += ((string)(config.strLoginID));
+                    strMSG += config.strLoginID;
                     strMSG += ("</UserId>");
                     strMSG += "<UserType>";
                     strMSG += config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString();
@@ -239,10 +239,10 @@ namespace Garvevio
                     strMSG += "<Message>";
                     strMSG += ("<BalDlsRequest>");
                     strMSG += ("<NIN>");
-                    strMSG += ((string)(config.strCurrentNIN));
+                    strMSG += config.strCurrentNIN;
                     strMSG += ("</NIN>");
                     strMSG += ("<UserId>");
-                    strMSG += ((string)(config.strLoginID));
+                    strMSG += config.strLoginID;
                     strMSG += ("</UserId>");
                     strMSG += "<UserType>";
                     strMSG += config.g_loginResponse.Tables["LogResponse"].Rows[0]["InvestorType"].ToString();

@@ -84,11 +84,11 @@ namespace Garvevio
                 {
                     // Every field below keeps its empty default when CMPDetails has no rows, and
                     // the favourites stage later parses those defaults.
-                    if ((((DataSet)config.g_Companies).Tables["CMPDetails"].Rows.Count > 0))
+                    if ((config.g_Companies.Tables["CMPDetails"].Rows.Count > 0))
                     {
-                        string noLimmit = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["NoLimit"].ToString();
-                        limitUp = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["LimmitUp"].ToString();
-                        limitDown = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["LimmitDown"].ToString();
+                        string noLimmit = config.g_Companies.Tables["CMPDetails"].Rows[0]["NoLimit"].ToString();
+                        limitUp = config.g_Companies.Tables["CMPDetails"].Rows[0]["LimmitUp"].ToString();
+                        limitDown = config.g_Companies.Tables["CMPDetails"].Rows[0]["LimmitDown"].ToString();
 
                         //شركة جديدة بدون حد سعري
                         if (noLimmit.ToLower() != "n")
@@ -104,42 +104,42 @@ namespace Garvevio
                             }
                         }
 
-                        changeValue = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["ChangeValue"].ToString();
-                        changePerc = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["ChangePerc"].ToString();
+                        changeValue = config.g_Companies.Tables["CMPDetails"].Rows[0]["ChangeValue"].ToString();
+                        changePerc = config.g_Companies.Tables["CMPDetails"].Rows[0]["ChangePerc"].ToString();
 
                         try
                         {
                             // Each price is formatted with favPriceDecimalFormat when it parses as
                             // a decimal; otherwise the raw text is kept, so a blank or odd value
                             // is shown as it came.
-                            decimal tmpHight = decimal.Parse(((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["HighPrice"].ToString());
+                            decimal tmpHight = decimal.Parse(config.g_Companies.Tables["CMPDetails"].Rows[0]["HighPrice"].ToString());
                             higPrice = tmpHight.ToString(favPriceDecimalFormat);
                         }
                         catch
                         {
-                            higPrice = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["HighPrice"].ToString();
+                            higPrice = config.g_Companies.Tables["CMPDetails"].Rows[0]["HighPrice"].ToString();
                         }
 
 
                         try
                         {
-                            decimal tmpLow = decimal.Parse(((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["LowPrice"].ToString());
+                            decimal tmpLow = decimal.Parse(config.g_Companies.Tables["CMPDetails"].Rows[0]["LowPrice"].ToString());
                             lowPrice = tmpLow.ToString(favPriceDecimalFormat);
                         }
                         catch
                         {
-                            lowPrice = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["LowPrice"].ToString();
+                            lowPrice = config.g_Companies.Tables["CMPDetails"].Rows[0]["LowPrice"].ToString();
                         }
-                        colCode = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["COLOR"].ToString();
+                        colCode = config.g_Companies.Tables["CMPDetails"].Rows[0]["COLOR"].ToString();
 
                         try
                         {
-                            decimal tmpAskPrc = decimal.Parse(((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["AskPrc"].ToString());
+                            decimal tmpAskPrc = decimal.Parse(config.g_Companies.Tables["CMPDetails"].Rows[0]["AskPrc"].ToString());
                             bestAskPrice = tmpAskPrc.ToString(favPriceDecimalFormat);
                         }
                         catch
                         {
-                            bestAskPrice = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["AskPrc"].ToString();
+                            bestAskPrice = config.g_Companies.Tables["CMPDetails"].Rows[0]["AskPrc"].ToString();
                         }
 
                         try
@@ -147,53 +147,53 @@ namespace Garvevio
                             // Despite its name, bestaAskQty holds the BPrc price. In the
                             // favourites row it fills the sixth column and bestAskPrice fills the
                             // seventh.
-                            decimal tmpAskPrice = decimal.Parse(((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["BPrc"].ToString());
+                            decimal tmpAskPrice = decimal.Parse(config.g_Companies.Tables["CMPDetails"].Rows[0]["BPrc"].ToString());
                             bestaAskQty = tmpAskPrice.ToString(favPriceDecimalFormat);
                         }
                         catch
                         {
-                            bestaAskQty = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["BPrc"].ToString();
+                            bestaAskQty = config.g_Companies.Tables["CMPDetails"].Rows[0]["BPrc"].ToString();
                         }
 
                         try
                         {
-                            decimal tmpClosePrc = decimal.Parse(((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["CloPrc"].ToString());
+                            decimal tmpClosePrc = decimal.Parse(config.g_Companies.Tables["CMPDetails"].Rows[0]["CloPrc"].ToString());
                             colPrice = tmpClosePrc.ToString(favPriceDecimalFormat);
                         }
                         catch
                         {
-                            colPrice = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["CloPrc"].ToString();
+                            colPrice = config.g_Companies.Tables["CMPDetails"].Rows[0]["CloPrc"].ToString();
                         }
 
 
-                        totVol = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["TotVol"].ToString();
+                        totVol = config.g_Companies.Tables["CMPDetails"].Rows[0]["TotVol"].ToString();
 
                         try
                         {
-                            decimal tmp = decimal.Parse(((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["LstTrd"].ToString());
+                            decimal tmp = decimal.Parse(config.g_Companies.Tables["CMPDetails"].Rows[0]["LstTrd"].ToString());
                             lastPrice = tmp.ToString(favPriceDecimalFormat);
                         }
                         catch
                         {
-                            lastPrice = ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["LstTrd"].ToString();
+                            lastPrice = config.g_Companies.Tables["CMPDetails"].Rows[0]["LstTrd"].ToString();
                         }
                         // مؤشر السوق
 
                         // اغلاق/تمهيدي/مفتوح
 
-                        marketStatus = ((DataSet)config.g_Companies).Tables["MarketData"].Rows[0]["MarState"].ToString();
+                        marketStatus = config.g_Companies.Tables["MarketData"].Rows[0]["MarState"].ToString();
 
-                        changePerSign = ((DataSet)config.g_Companies).Tables["MarketData"].Rows[0]["ChangePercSign"].ToString();
+                        changePerSign = config.g_Companies.Tables["MarketData"].Rows[0]["ChangePercSign"].ToString();
 
-                        changePerValue = ((DataSet)config.g_Companies).Tables["MarketData"].Rows[0]["ChangePerc"].ToString();
+                        changePerValue = config.g_Companies.Tables["MarketData"].Rows[0]["ChangePerc"].ToString();
 
-                        sucessfullOrdersNum = ((DataSet)config.g_Companies).Tables["MarketData"].Rows[0]["SucessOrdersNum"].ToString();
+                        sucessfullOrdersNum = config.g_Companies.Tables["MarketData"].Rows[0]["SucessOrdersNum"].ToString();
 
-                        totalOrdersValue = ((DataSet)config.g_Companies).Tables["MarketData"].Rows[0]["TotalMarketAmount"].ToString();
+                        totalOrdersValue = config.g_Companies.Tables["MarketData"].Rows[0]["TotalMarketAmount"].ToString();
 
-                        marketIndicator = ((DataSet)config.g_Companies).Tables["MarketData"].Rows[0]["MarketIndicator"].ToString();
+                        marketIndicator = config.g_Companies.Tables["MarketData"].Rows[0]["MarketIndicator"].ToString();
 
-                        totalNumbeOfShares = ((DataSet)config.g_Companies).Tables["MarketData"].Rows[0]["SharesNumber"].ToString();
+                        totalNumbeOfShares = config.g_Companies.Tables["MarketData"].Rows[0]["SharesNumber"].ToString();
 
                         //********************   البيانات المفتوحة ************************
                         //         ********** نسبة التغير ***********
@@ -270,11 +270,11 @@ namespace Garvevio
 
                         toolTip1.SetToolTip(grpMarketData, config.OutLangData("MarketIndicator") + ":                     " + marketIndicator + "\n\n" + config.OutLangData("TotalSharesNumber") + " :     " + totalNumbeOfShares);
 
-                        ((DataSet)config.g_Companies).Tables["CMPDetails"].Rows[0]["AcceptMar"].ToString();
+                        config.g_Companies.Tables["CMPDetails"].Rows[0]["AcceptMar"].ToString();
 
                         // The company code is put straight into the Select filter, so a code
                         // holding a quote changes or breaks the filter expression.
-                        DataRow[] companyRow = ((DataSet)config.g_Companies).Tables["Companies"].Select("CompCode='" + strCompanyCode + "'");
+                        DataRow[] companyRow = config.g_Companies.Tables["Companies"].Select("CompCode='" + strCompanyCode + "'");
                         if ((companyRow.Length == 1))
                         {
                             // Language 2 shows the Latin code; any other language shows the Arabic
@@ -604,10 +604,10 @@ namespace Garvevio
 
                             // This row gives the last trade price, which stands in for a
                             // market-price level when the depth totals are computed.
-                            DataRow[] tmpRow = ((DataSet)config.g_Companies).Tables["CMPDetails"].Select("CompCode='" + strCompanyCode + "'");
+                            DataRow[] tmpRow = config.g_Companies.Tables["CMPDetails"].Select("CompCode='" + strCompanyCode + "'");
 
                             // قراءة البيانات العمق السعري لطلبات الشراء
-                            int lsibCount = ((DataSet)config.g_Companies).Tables["MarketPriceBuy"].Rows.Count;
+                            int lsibCount = config.g_Companies.Tables["MarketPriceBuy"].Rows.Count;
                             // Price depth shows at most five levels a side. Order depth below
                             // shows every row.
                             if ((lsibCount > 5))
@@ -621,12 +621,12 @@ namespace Garvevio
 
                                 ListViewItem tmpItem = new ListViewItem("");
 
-                                decimal tmpPrice = decimal.Parse(((DataSet)config.g_Companies).Tables["MarketPriceBuy"].Rows[lstCounter]["Price"].ToString());
+                                decimal tmpPrice = decimal.Parse(config.g_Companies.Tables["MarketPriceBuy"].Rows[lstCounter]["Price"].ToString());
                                 string ListPriceValue = tmpPrice.ToString(favPriceDecimalFormat);
                                 // The raw price text is kept for the total, so a negative
                                 // market-price level adds its last-trade value to the total, not
                                 // its negative price.
-                                string LastPrice = ((DataSet)config.g_Companies).Tables["MarketPriceBuy"].Rows[lstCounter]["Price"].ToString();
+                                string LastPrice = config.g_Companies.Tables["MarketPriceBuy"].Rows[lstCounter]["Price"].ToString();
 
                                 // في حال عدم وجود عروض استبدال الاسعار ب س.س و استبدال العرض باخر سعر تم تداوله
                                 if ((ListPriceValue.IndexOf("-") >= 0))
@@ -651,13 +651,13 @@ namespace Garvevio
                                     }
                                 }
                                 tmpItem.SubItems.Add(ListPriceValue);
-                                tmpItem.SubItems.Add(((DataSet)config.g_Companies).Tables["MarketPriceBuy"].Rows[lstCounter]["Volum"].ToString());
+                                tmpItem.SubItems.Add(config.g_Companies.Tables["MarketPriceBuy"].Rows[lstCounter]["Volum"].ToString());
 
-                                totalVolume += decimal.Parse(((DataSet)config.g_Companies).Tables["MarketPriceBuy"].Rows[lstCounter]["Volum"].ToString());
+                                totalVolume += decimal.Parse(config.g_Companies.Tables["MarketPriceBuy"].Rows[lstCounter]["Volum"].ToString());
                                 // totalPrice is the sum of price times volume, and the average is
                                 // that sum over total volume. Example: 10 @ 25.5 and 30 @ 25.4
                                 // give (255 + 762) / 40 = 25.425.
-                                totalPrice += decimal.Parse((LastPrice == "" ? "0" : LastPrice)) * decimal.Parse(((DataSet)config.g_Companies).Tables["MarketPriceBuy"].Rows[lstCounter]["Volum"].ToString());
+                                totalPrice += decimal.Parse((LastPrice == "" ? "0" : LastPrice)) * decimal.Parse(config.g_Companies.Tables["MarketPriceBuy"].Rows[lstCounter]["Volum"].ToString());
                                 this.lstMarketPriceBuy.Items.Add(tmpItem);
                             }
 
@@ -697,7 +697,7 @@ namespace Garvevio
                             totalPrice = 0;
 
                             // قراءة البيانات العمق السعري لطلبات البيع
-                            int lsiaCount = ((DataSet)config.g_Companies).Tables["MarketPriceSell"].Rows.Count;
+                            int lsiaCount = config.g_Companies.Tables["MarketPriceSell"].Rows.Count;
 
                             if ((lsiaCount > 5))
                             {
@@ -710,9 +710,9 @@ namespace Garvevio
 
                                 ListViewItem tmpItem = new ListViewItem("");
 
-                                decimal tmpPrice = decimal.Parse(((DataSet)config.g_Companies).Tables["MarketPriceSell"].Rows[lstCounter]["Price"].ToString());
+                                decimal tmpPrice = decimal.Parse(config.g_Companies.Tables["MarketPriceSell"].Rows[lstCounter]["Price"].ToString());
                                 string ListPriceValue = tmpPrice.ToString(favPriceDecimalFormat);
-                                string LastPrice = ((DataSet)config.g_Companies).Tables["MarketPriceSell"].Rows[lstCounter]["Price"].ToString();
+                                string LastPrice = config.g_Companies.Tables["MarketPriceSell"].Rows[lstCounter]["Price"].ToString();
 
                                 // في حال عدم وجود عروض استبدال الاسعار ب س.س و استبدال العرض باخر سعر تم تداوله
                                 if ((ListPriceValue.IndexOf("-") >= 0))
@@ -737,10 +737,10 @@ namespace Garvevio
                                     }
                                 }
                                 tmpItem.SubItems.Add(ListPriceValue);
-                                tmpItem.SubItems.Add(((DataSet)config.g_Companies).Tables["MarketPriceSell"].Rows[lstCounter]["Volum"].ToString());
+                                tmpItem.SubItems.Add(config.g_Companies.Tables["MarketPriceSell"].Rows[lstCounter]["Volum"].ToString());
 
-                                totalVolume += decimal.Parse(((DataSet)config.g_Companies).Tables["MarketPriceSell"].Rows[lstCounter]["Volum"].ToString());
-                                totalPrice += decimal.Parse((LastPrice == "" ? "0" : LastPrice)) * decimal.Parse(((DataSet)config.g_Companies).Tables["MarketPriceSell"].Rows[lstCounter]["Volum"].ToString());
+                                totalVolume += decimal.Parse(config.g_Companies.Tables["MarketPriceSell"].Rows[lstCounter]["Volum"].ToString());
+                                totalPrice += decimal.Parse((LastPrice == "" ? "0" : LastPrice)) * decimal.Parse(config.g_Companies.Tables["MarketPriceSell"].Rows[lstCounter]["Volum"].ToString());
                                 this.lstMarketPriceBid.Items.Add(tmpItem);
                             }
 
@@ -771,14 +771,14 @@ namespace Garvevio
                             // قراءة البيانات العمق الامر لطلبات الشراء
 
                             lstCounter = 0;
-                            for (; (lstCounter < ((DataSet)config.g_Companies).Tables["MarketOrderBuy"].Rows.Count); lstCounter++)
+                            for (; (lstCounter < config.g_Companies.Tables["MarketOrderBuy"].Rows.Count); lstCounter++)
                             {
 
                                 ListViewItem tmpItem = new ListViewItem("");
 
-                                decimal tmpPrice = decimal.Parse(((DataSet)config.g_Companies).Tables["MarketOrderBuy"].Rows[lstCounter]["Price"].ToString());
+                                decimal tmpPrice = decimal.Parse(config.g_Companies.Tables["MarketOrderBuy"].Rows[lstCounter]["Price"].ToString());
                                 string ListPriceValue = tmpPrice.ToString(favPriceDecimalFormat);
-                                string LastPrice = ((DataSet)config.g_Companies).Tables["MarketOrderBuy"].Rows[lstCounter]["Price"].ToString();
+                                string LastPrice = config.g_Companies.Tables["MarketOrderBuy"].Rows[lstCounter]["Price"].ToString();
 
                                 // في حال عدم وجود عروض استبدال الاسعار ب س.س و استبدال العرض باخر سعر تم تداوله
                                 if ((ListPriceValue.IndexOf("-") >= 0))
@@ -803,10 +803,10 @@ namespace Garvevio
                                     }
                                 }
                                 tmpItem.SubItems.Add(ListPriceValue);
-                                tmpItem.SubItems.Add(((DataSet)config.g_Companies).Tables["MarketOrderBuy"].Rows[lstCounter]["Volum"].ToString());
+                                tmpItem.SubItems.Add(config.g_Companies.Tables["MarketOrderBuy"].Rows[lstCounter]["Volum"].ToString());
 
-                                totalVolume += decimal.Parse(((DataSet)config.g_Companies).Tables["MarketOrderBuy"].Rows[lstCounter]["Volum"].ToString());
-                                totalPrice += decimal.Parse((LastPrice == "" ? "0" : LastPrice)) * decimal.Parse(((DataSet)config.g_Companies).Tables["MarketOrderBuy"].Rows[lstCounter]["Volum"].ToString());
+                                totalVolume += decimal.Parse(config.g_Companies.Tables["MarketOrderBuy"].Rows[lstCounter]["Volum"].ToString());
+                                totalPrice += decimal.Parse((LastPrice == "" ? "0" : LastPrice)) * decimal.Parse(config.g_Companies.Tables["MarketOrderBuy"].Rows[lstCounter]["Volum"].ToString());
                                 this.lstMarketOrderBuy.Items.Add(tmpItem);
                             }
 
@@ -854,12 +854,12 @@ namespace Garvevio
 
                             lstCounter = 0;
 
-                            for (; (lstCounter < ((DataSet)config.g_Companies).Tables["MarketOrderSell1"].Rows.Count); lstCounter++)
+                            for (; (lstCounter < config.g_Companies.Tables["MarketOrderSell1"].Rows.Count); lstCounter++)
                             {
                                 ListViewItem tmpItem = new ListViewItem("");
-                                decimal tmpPrice = decimal.Parse(((DataSet)config.g_Companies).Tables["MarketOrderSell1"].Rows[lstCounter]["Price"].ToString());
+                                decimal tmpPrice = decimal.Parse(config.g_Companies.Tables["MarketOrderSell1"].Rows[lstCounter]["Price"].ToString());
                                 string ListPriceValue = tmpPrice.ToString(favPriceDecimalFormat);
-                                string LastPrice = ((DataSet)config.g_Companies).Tables["MarketOrderSell1"].Rows[lstCounter]["Price"].ToString();
+                                string LastPrice = config.g_Companies.Tables["MarketOrderSell1"].Rows[lstCounter]["Price"].ToString();
                                 // في حال عدم وجود عروض استبدال الاسعار ب س.س و استبدال العرض باخر سعر تم تداوله
                                 if ((ListPriceValue.IndexOf("-") >= 0))
                                 {
@@ -883,10 +883,10 @@ namespace Garvevio
                                     }
                                 }
                                 tmpItem.SubItems.Add(ListPriceValue);
-                                tmpItem.SubItems.Add(((DataSet)config.g_Companies).Tables["MarketOrderSell1"].Rows[lstCounter]["Volum"].ToString());
+                                tmpItem.SubItems.Add(config.g_Companies.Tables["MarketOrderSell1"].Rows[lstCounter]["Volum"].ToString());
 
-                                totalVolume += decimal.Parse(((DataSet)config.g_Companies).Tables["MarketOrderSell1"].Rows[lstCounter]["Volum"].ToString());
-                                totalPrice += decimal.Parse((LastPrice == "" ? "0" : LastPrice)) * decimal.Parse(((DataSet)config.g_Companies).Tables["MarketOrderSell1"].Rows[lstCounter]["Volum"].ToString());
+                                totalVolume += decimal.Parse(config.g_Companies.Tables["MarketOrderSell1"].Rows[lstCounter]["Volum"].ToString());
+                                totalPrice += decimal.Parse((LastPrice == "" ? "0" : LastPrice)) * decimal.Parse(config.g_Companies.Tables["MarketOrderSell1"].Rows[lstCounter]["Volum"].ToString());
                                 this.lstMarketOrderBid.Items.Add(tmpItem);
                             }
 
@@ -917,10 +917,10 @@ namespace Garvevio
                             }
 
 
-                            ((DataSet)config.g_Companies).Tables["MarketOrderBuy"].Rows.Clear();
-                            ((DataSet)config.g_Companies).Tables["MarketOrderSell1"].Rows.Clear();
-                            ((DataSet)config.g_Companies).Tables["MarketPriceBuy"].Rows.Clear();
-                            ((DataSet)config.g_Companies).Tables["MarketPriceSell"].Rows.Clear();
+                            config.g_Companies.Tables["MarketOrderBuy"].Rows.Clear();
+                            config.g_Companies.Tables["MarketOrderSell1"].Rows.Clear();
+                            config.g_Companies.Tables["MarketPriceBuy"].Rows.Clear();
+                            config.g_Companies.Tables["MarketPriceSell"].Rows.Clear();
                             #endregion
                         }
                     }
