@@ -807,8 +807,7 @@ namespace Garvevio
             // whenever either limit label is empty.
             if (strUP != "" && strDW != "" && (this.cboPriceType.SelectedIndex != 1 && this.cboPriceType.SelectedIndex != 2))
             {
-                // A limit label whose text does not start with a digit is skipped by all three
-                // tests.
+                // A limit label whose text does not start with a digit is skipped by both tests.
                 if (char.IsNumber(strUP, 0) && cboPrice.Value > decimal.Parse(strUP))
                 {
                     // When the price is out of range, a message is shown and the method returns
@@ -817,11 +816,6 @@ namespace Garvevio
                     return;
                 }
                 else if (char.IsNumber(strDW, 0) && cboPrice.Value < decimal.Parse(strDW))
-                {
-                    MessageBox.Show(config.OutLangData("MSG26"));
-                    return;
-                }
-                else if (char.IsNumber(strUP, 0) && char.IsNumber(strDW, 0) && (cboPrice.Value > decimal.Parse(strUP) || cboPrice.Value < decimal.Parse(strDW)))
                 {
                     MessageBox.Show(config.OutLangData("MSG26"));
                     return;

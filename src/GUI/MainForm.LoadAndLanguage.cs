@@ -81,35 +81,6 @@ namespace Garvevio.GUI
                     MessageBox.Show(config.OutLangData("MSG26"));
                     return;
                 }
-
-                if ((char.IsNumber(prcMax, 0) && cboPrice.Value > decimal.Parse(prcMax)) || (char.IsNumber(prcMin, 0) && cboPrice.Value < decimal.Parse(prcMin)))
-                {
-                    if (char.IsNumber(prcMax, 0) && cboPrice.Value > decimal.Parse(prcMax))
-                    {
-                        DataRow compDetails = getCompanyRow(cboSymbel.Text);
-                        if (compDetails != null)
-                        {
-                            string marketNoLimit = compDetails["NoLimit"].ToString();
-                            Logger.Debug("Company:" + cboSymbel.Text + ", marketNoLimit=" + marketNoLimit);
-                            if(marketNoLimit=="N")
-                            {
-                                MessageBox.Show(config.OutLangData("MSG26"));
-                                return;
-                            }
-                        }
-                        else
-                        {
-                            Logger.Debug("Company:" + cboSymbel.Text + " is null");
-                            MessageBox.Show(config.OutLangData("MSG26"));
-                            return;
-                        }
-                    }
-                    else
-                    {
-                        MessageBox.Show(config.OutLangData("MSG26"));
-                        return;
-                    }
-                }
             }
             DoRoundingThePrice(cboPrice);
             funCalculateOrderPrices();

@@ -42,7 +42,8 @@ namespace Garvevio.GUI
                 {
                     // A failed details request is logged and this refresh stops, so the data
                     // CMPDetails and MarketData already hold is not shown for this share. If
-                    // CMPDetails has no rows, every display string stays empty and compCode stays null.
+                    // CMPDetails has no rows, every display string stays empty and compCode stays
+                    // null.
                     objCMP.getCompaniesDetails(config, strCompanyCode, true);
                 }
                 catch (Exception ex)

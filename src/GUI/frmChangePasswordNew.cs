@@ -83,8 +83,8 @@ namespace Garvevio.GUI
 
         public void funChangePassword(clsConfiguration config)
         {
-            // Any exception here ends the attempt with the MSG21 message, including bad XML, a missing
-            // login row and send errors, and the dialog stays open.
+            // Any exception here ends the attempt with the MSG21 message, including bad XML, a
+            // missing login row and send errors, and the dialog stays open.
             try
             {
                 // Clear the error provider messages

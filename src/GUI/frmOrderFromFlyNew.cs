@@ -35,8 +35,9 @@ namespace Garvevio.GUI
             lblOrderTypeV.Text = strOrderType;
             lblSymbeleV.Text = strSymbyle;
             lblShareV.Text = strCompanyName;
-            // A price with no digit as its first or second character opens the dialog in market mode.
-            // A positive price is locked into the box, and zero or less leaves the box editable.
+            // A price with no digit as its first or second character opens the dialog in market
+            // mode. A positive price is locked into the box, and zero or less leaves the box
+            // editable.
             if (Char.IsNumber(strPrice, 0) || Char.IsNumber(strPrice, 1))  // is the value having a price ?
             {
                 if (double.Parse(strPrice) > 0)      // do I have a price 
