@@ -69,21 +69,21 @@ namespace Garvevio.GUI
                         // One request covers every listed order, identified by strMultySerial
                         // rather than by each row.
                         input = orders.CancelOrders(this.config, this.config.MSG_CANCEL_ORDERS, this.strMultySerial, this.config.strLoginID, this.config._VERSION_NUMBER, this._LOGIN_DATE);
+                        MessageBox.Show(input, "ارسال الامر الى السوق", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     catch (Exception exception)
                     {
-                        // A lost connection gets its own message. Other failures are shown in
-                        // the notice below, and the dialog still closes.
+                        // A lost connection gets its own message and any other failure its text,
+                        // without the notice of the send. The dialog still closes.
                         if (exception.Message.ToUpper() == "CONNECTIONLOST")
                         {
                             MessageBox.Show(this.config.OutLangData("ConnectionLost"));
                         }
                         else
                         {
-                            input = exception.Message;
+                            MessageBox.Show(exception.Message);
                         }
                     }
-                    MessageBox.Show(input, "ارسال الامر الى السوق", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     base.Close();
                     base.Dispose();
                 }

@@ -203,6 +203,18 @@ namespace Garvevio.Tests
                     Assert.Equal(new[] { Lang(main, "MSG2") }, d.Messages);
                 }
                 Assert.Equal("COMP", Order(main, executed).Status);
+
+                // A bulk cancel with the server gone shows the error alone, not as the notice of the send.
+                Harness.Get<Timer>(main, "tmrRefreshOrders").Stop();
+                server.Server.Stop();
+                using (Dialogs d = new Dialogs())
+                using (frmMultyCancelConfirmNew confirm = new frmMultyCancelConfirmNew(Harness.Get<clsConfiguration>(main, "config"),
+                    Harness.Get<string>(main, "_LOGIN_DATE"), new List<dgvOrder> { Order(main, open) }, "<SL_NO>" + open + "</SL_NO>"))
+                {
+                    Harness.Call(confirm, "btnContinue_Click", null, EventArgs.Empty);
+                    Assert.Single(d.Messages);
+                    Assert.Equal(new[] { "" }, d.Captions);
+                }
             });
         }
 

@@ -60,6 +60,7 @@ namespace Garvevio.Tests
     public sealed class Dialogs : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
+        public readonly List<string> Captions = new List<string>();
         private readonly Timer timer = new Timer();
         private readonly HashSet<Form> seen = new HashSet<Form>();
         private readonly List<Form> answered = new List<Form>();
@@ -88,6 +89,7 @@ namespace Garvevio.Tests
                     // Mono's message box draws its text itself and keeps it in msgbox_text.
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Messages.Add(text != null ? (string)text.GetValue(form) : string.Join(" ", AllControls(form).Select(c => c.Text)));
+                    Captions.Add(form.Text);
                     form.DialogResult = DialogResult.OK;
                 }
                 else if (handle == null || !handle(form))
