@@ -796,10 +796,10 @@ namespace Garvevio.GUI
         {
             try
             {
-                // Enter opens the report for the current selection instead of completing text.
+                // Enter does what the report button does, instead of completing text.
                 if (e.KeyCode == Keys.Return)
                 {
-                    GetReport();
+                    button1_Click(sender, e);
                 }
                 else
                 {
@@ -881,7 +881,7 @@ namespace Garvevio.GUI
             {
                 if (e.KeyCode == Keys.Return )
                 {
-                    GetReport();
+                    button1_Click(sender, e);
                 }
                 else
                 {

@@ -457,10 +457,10 @@ namespace Garvevio.GUI
         {
             try
             {
-                // Enter opens the report. AcceptButton is btnReport as well.
+                // Enter goes through the report button's handler. AcceptButton is btnReport as well.
                 if (e.KeyCode == Keys.Return)
                 {
-                    GetReport();
+                    button1_Click(sender, e);
                 }
                 else
                 {
@@ -525,7 +525,7 @@ namespace Garvevio.GUI
             {
                 if (e.KeyCode == Keys.Return)
                 {
-                    GetReport();
+                    button1_Click(sender, e);
                 }
                 else
                 {

@@ -422,6 +422,13 @@ namespace Garvevio.Tests
                 Assert.False(opened);
                 Assert.Equal(new[] { "هذه الخدمة غير متاحة لمستخدمك" }, Open(() => Harness.Call(main, "lnkPortfolio_LinkClicked", null, null), Press("btnReport")));
                 Assert.Null(Report());
+                // Enter in the account box is refused the same way.
+                Assert.Equal(new[] { "هذه الخدمة غير متاحة لمستخدمك" }, Open(() => Harness.Call(main, "lnkPortfolio_LinkClicked", null, null), f =>
+                {
+                    f.BeginInvoke((Action)delegate { Harness.Call(f, "cboNinNum_KeyUp", null, new KeyEventArgs(Keys.Return)); f.Close(); });
+                    return true;
+                }));
+                Assert.Null(Report());
                 Harness.Dismiss(main);
             }
         }
