@@ -452,8 +452,12 @@ namespace Garvevio.GUI
                                 catch (Exception ex)
                                 {
                                     Logger.Error("No company info for symbol:" + comp + " :" + ex.Message+"\r\n"+ex.StackTrace);
+                                    // The previous company's details are not read for this one.
+                                    config.g_Companies.Tables["CMPDetails"].Rows.Clear();
                                 }
                                 ListViewItem item = new ListViewItem("");
+                                // A company without details shows empty figures, not the previous one's.
+                                totalVol = lastPrice = changeValue = changePrc = trend = bestAsk = bestBid = cLosePrice = "";
                                 
                                 try
                                 {

@@ -181,16 +181,18 @@ namespace Garvevio.Tests
         {
             using (new TestServer())
             {
-                File.WriteAllLines(FavouritesFile("2001"), new[] { "GAMA", "ALFA", "GAMA" });
+                File.WriteAllLines(FavouritesFile("2001"), new[] { "GAMA", "ALFA", "GAMA", "NONE" });
                 File.Delete(FavouritesFile("1001"));
                 try
                 {
                     MainForm main = Harness.OpenMainForm("broker1", "brk123");
                     ListView favourites = Harness.Get<ListView>(main, "lstSharesInfo");
-                    Assert.Equal(2, favourites.Items.Count);
+                    Assert.Equal(3, favourites.Items.Count);
                     Assert.Equal("GAMA", favourites.Items[0].SubItems[9].Text);
                     Assert.Equal("42.00", favourites.Items[0].SubItems[2].Text);
                     Assert.Equal("ALFA", favourites.Items[1].SubItems[9].Text);
+                    // A code the server has no details for gets empty figures, not ALFA's.
+                    Assert.Equal("", favourites.Items[2].SubItems[2].Text);
                     Harness.Dismiss(main);
 
                     main = Harness.OpenMainForm("inv1", "inv123");
